@@ -1,0 +1,11 @@
+namespace LEVEL36 {
+    /// <summary>
+    /// With no NONE member, the default value 0 is LEFT.
+    /// </summary>
+    public enum MOVEDIR {
+        LEFT,
+        RIGHT,
+        UP,
+        DOWN,
+    }
+}

@@ -1,0 +1,12 @@
+using UnityEngine;
+
+namespace LEVEL65
+{
+    /// <summary>
+    /// Marker type only; detection goes by the object name "GoalArea".
+    /// </summary>
+    public class GoalArea : MonoBehaviour
+    {
+        
+    }
+}

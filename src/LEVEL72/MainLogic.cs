@@ -1,0 +1,43 @@
+using UnityEngine;
+
+namespace LEVEL72
+{
+    public class MainLogic : MonoBehaviour
+    {
+        public int PatternIndex;
+        [SerializeField]
+        private SolveData solveData;
+
+        private bool isCleared;
+
+        private void Awake()
+        {
+            GetComponent<Canvas>().worldCamera = Camera.main;
+        }
+
+        private void Start()
+        {
+            PlaySceneController.Instance.CurrentPatternIndex = PatternIndex;
+            if(solveData != null)
+            {
+                solveData.Initialize(this);
+            }
+        }
+
+        public void ClearEvent()
+        {
+            if (isCleared) return;
+
+            isCleared = true;
+
+            // No sound here, since SolveData.CheckClear already played the clear sound.
+            Invoke("ClearLevel", 1f);
+        }
+
+        public void ClearLevel()
+        {
+            Debug.Log("Level 72 Clear!");
+            PlaySceneController.Instance.LevelClear();
+        }
+    }
+}

@@ -1,0 +1,43 @@
+using UnityEngine;
+using BraviDex;
+
+namespace LEVEL74
+{
+	public class MainLogic : MonoBehaviour {
+
+		public int PatternIndex;
+		[SerializeField] private SolveData solveData;
+		bool isCleared;
+
+		/// <summary>
+		/// The canvas renders through the main camera, so pointer positions and drag maths use the
+		/// same camera.
+		/// </summary>
+		private void Awake() {
+			GetComponent<Canvas>().worldCamera = Camera.main;
+		}
+
+		private void Start() {
+			PlaySceneController.Instance.CurrentPatternIndex = PatternIndex;
+
+			if( solveData != null ) {
+				solveData.Initialize( this );
+			}
+		}
+
+		/// <summary>
+		/// Guards against more than one clear report. Later calls do nothing.
+		/// </summary>
+		public void ClearEvent() {
+			if( isCleared ) { return; }
+
+			isCleared = true;
+			Invoke("ClearLevel", 1f);
+		}
+
+		public void ClearLevel() {
+			Debug.Log("Level 74 Clear!");
+			PlaySceneController.Instance.LevelClear();
+		}
+	}
+}

@@ -1,0 +1,56 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+namespace LEVEL9
+{
+    public class NumberSlot : MonoBehaviour
+    {
+        public int Number;
+
+        private RectTransform rect;
+        private Text text;
+
+        public void Initialize(NumberGroup group)
+        {
+            rect = GetComponent<RectTransform>();
+            text = GetComponent<Text>();
+
+            if (text != null)
+            {
+                text.text = Number.ToString();
+            }
+        }
+
+        /// <summary>
+        /// A zero-direction raycast checks what lies under the slot's centre; it matches only a
+        /// collider named "SnapPoint".
+        /// </summary>
+        public bool IsSnapToSnapPoint()
+        {
+            if (rect != null)
+            {
+                RaycastHit2D[] hits = Physics2D.RaycastAll(rect.position, Vector2.zero);
+
+                foreach (RaycastHit2D hit in hits)
+                {
+                    if (hit.collider.name.Equals("SnapPoint"))
+                    {
+                        return true;
+                    }
+                }
+            }
+
+            return false;
+        }
+
+        public Vector3 GetPosition()
+        {
+            if (rect != null)
+            {
+                return rect.position;
+            }
+
+            return Vector3.zero;
+        }
+    }
+}
