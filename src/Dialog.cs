@@ -92,7 +92,7 @@ public class Dialog : MonoBehaviour
 
 
 
-    public void ShowDialog(DIALOGTYPE type, string msg, UnityAction callback1, UnityAction callback2 = null)
+    public void ShowDialog(DIALOGTYPE type, string msg, UnityAction callback1 = null, UnityAction callback2 = null)
     {
         DialogType = type;
 

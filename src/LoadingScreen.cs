@@ -1,6 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 using DG.Tweening;
+using BraviDex;
 
 /// <summary>
 /// Full-screen loading overlay that blocks touches while shown; the level loads only once the
