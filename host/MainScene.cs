@@ -18,12 +18,7 @@ namespace Host
         {
             Controllers();
 
-            RectTransform canvas = Ui.Root("MainCanvas", Width, Height);
-            Ui.Add<Canvas>(canvas, "worldCamera", Ui.Camera(canvas));
-            Ui.Add<EventSystem>(canvas);
-            Ui.Image("Background", canvas, 0f, 0f, Width, Height, Ui.Dark, false);
-            RectTransform guideWidth = Ui.Rect("GuideWidth", canvas, 0f, 0f, Width, 10f);
-            RectTransform guideHeight = Ui.Rect("GuideHeight", canvas, 0f, 0f, 10f, Height);
+            RectTransform canvas = Canvas("MainCanvas", out RectTransform guideWidth, out RectTransform guideHeight);
 
             RectTransform menuRect = Ui.Rect("MainMenu", canvas, 0f, 0f, Width, Height);
             var menu = menuRect.gameObject.AddComponent<MainMenu>();
@@ -48,6 +43,18 @@ namespace Host
             Ui.Add<MainSceneController>(canvas, "mainMenu", menu, "levelSelect", levelSelect, "dialog", dialog);
 
             canvas.gameObject.SetActive(true);
+        }
+
+        /// <summary>A scene's inactive canvas with its camera, event system, background and size guides.</summary>
+        public static RectTransform Canvas(string name, out RectTransform guideWidth, out RectTransform guideHeight)
+        {
+            RectTransform canvas = Ui.Root(name, Width, Height);
+            Ui.Add<Canvas>(canvas, "worldCamera", Ui.Camera(canvas));
+            Ui.Add<EventSystem>(canvas);
+            Ui.Image("Background", canvas, 0f, 0f, Width, Height, Ui.Dark, false);
+            guideWidth = Ui.Rect("GuideWidth", canvas, 0f, 0f, Width, 10f);
+            guideHeight = Ui.Rect("GuideHeight", canvas, 0f, 0f, 10f, Height);
+            return canvas;
         }
 
         /// <summary>

@@ -15,12 +15,7 @@ namespace Host
 
         public static void Build()
         {
-            RectTransform canvas = Ui.Root("PlayCanvas", Width, Height);
-            Ui.Add<Canvas>(canvas, "worldCamera", Ui.Camera(canvas));
-            Ui.Add<EventSystem>(canvas);
-            Ui.Image("Background", canvas, 0f, 0f, Width, Height, Ui.Dark, false);
-            RectTransform guideWidth = Ui.Rect("GuideWidth", canvas, 0f, 0f, Width, 10f);
-            RectTransform guideHeight = Ui.Rect("GuideHeight", canvas, 0f, 0f, 10f, Height);
+            RectTransform canvas = MainScene.Canvas("PlayCanvas", out RectTransform guideWidth, out RectTransform guideHeight);
             RectTransform levelRoot = Ui.Rect("LevelRoot", canvas, 0f, 0f, Width, Height);
             var controller = canvas.gameObject.AddComponent<PlaySceneController>();
 
