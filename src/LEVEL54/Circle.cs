@@ -119,7 +119,7 @@ namespace LEVEL54
         }
         
         /// <summary>
-        /// Recolours every child image apart from the ring itself and the dot.
+        /// Recolours every child image apart from the ring itself, the dot and the inner group.
         /// </summary>
         private void GrowLineDone()
         {
@@ -135,8 +135,7 @@ namespace LEVEL54
                     continue;
                 }
                 
-                // This compares a GameObject with a RectTransform.
-                if (item.gameObject.Equals(innerGroup))
+                if (item.gameObject.Equals(innerGroup.gameObject))
                 {
                     continue;
                 }

@@ -1,0 +1,48 @@
+using Xunit;
+using static Tests.Play;
+
+namespace Tests
+{
+    public class Levels52_61Tests
+    {
+        [Fact]
+        public void Level52BoxGoesRoundTheBarrierOffScreen()
+        {
+            Level(52);
+            Do("drag 0 -300 0 100");
+            AssertNotCleared(52);
+            Do("drag 0 -300 -460 -300", "drag -300 -300 -300 60", "drag -300 300 160 300");
+            AssertCleared(52);
+        }
+
+        [Fact]
+        public void Level53WheelsInTyresTyresUnderTheBodyThenSwipe()
+        {
+            Level(53);
+            Do("drag Tire1 -100 40", "drag Tire2 100 40", "drag 0 130 150 130");
+            AssertNotCleared(53);
+            Do("drag Wheel1 Tire1", "drag Wheel2 Tire2", "tap Tire1", "tap Tire2", "drag 0 130 150 130");
+            AssertCleared(53);
+        }
+
+        [Fact]
+        public void Level54RingsTurnedToAnAcceptedAngle()
+        {
+            Level(54);
+            Do("drag -220 80 -163 57", "drag -57 57 57 57", "drag 220 80 277 57");
+            AssertNotCleared(54);
+            Do("drag -220 80 -163 57");
+            AssertCleared(54);
+        }
+
+        [Fact]
+        public void Level55SquaresTappedInOrder()
+        {
+            Level(55);
+            Do("tap TopLeft", "tap BottomRight", "tap BottomLeft");
+            AssertNotCleared(55);
+            Do("tap BottomRight", "tap TopLeft", "tap BottomLeft");
+            AssertCleared(55);
+        }
+    }
+}
