@@ -44,5 +44,35 @@ namespace Tests
             Do("tap BottomRight", "tap TopLeft", "tap BottomLeft");
             AssertCleared(55);
         }
+
+        [Fact]
+        public void Level56DigitsOfTheLevelNumberDroppedOnTheGoal()
+        {
+            Level(56);
+            Do("drag Tile5 Goal", "drag Tile3 Goal");
+            AssertNotCleared(56);
+            Do("drag Tile5 Goal", "drag Tile6 Goal");
+            AssertCleared(56);
+        }
+
+        [Fact]
+        public void Level57PiecesFillTheGrid()
+        {
+            Level(57);
+            Do("drag Single -55 255", "drag -205 -305 -55 145");
+            AssertNotCleared(57);
+            Do("drag -55 255 55 255", "drag -205 -305 -55 145");
+            AssertCleared(57);
+        }
+
+        [Fact]
+        public void Level58FourShapesStacked()
+        {
+            Level(58);
+            Do("drag Triangle1 -240 -200", "drag Square2 -240 -100");
+            AssertNotCleared(58);
+            Do("drag Triangle2 -240 0");
+            AssertCleared(58);
+        }
     }
 }
