@@ -74,5 +74,36 @@ namespace Tests
             Do("drag Triangle2 -240 0");
             AssertCleared(58);
         }
+
+        [Fact]
+        public void Level59BoxesAlignedWhileTheSmallOneIsHeldThenPinched()
+        {
+            Level(59);
+            Do("drag 160 0 139 80", "down 0 -320 0", "down 1 320 0", "move 0 -50 0", "move 1 50 0", "up 0", "up 1");
+            AssertNotCleared(59);
+            Do("down 1 SmallBox", "drag 160 0 113 113", "up 1");
+            Do("down 0 -320 0", "down 1 320 0", "move 0 -50 0", "move 1 50 0", "up 0", "up 1");
+            AssertCleared(59);
+        }
+
+        [Fact]
+        public void Level60BothBoxesHeldUntilTheBlindsClose()
+        {
+            Level(60);
+            Do("drag RightBox 300 -250", "down 0 LeftBox", "down 1 RightBox", "wait 1", "up 1", "up 0");
+            AssertNotCleared(60);
+            Do("down 0 LeftBox", "down 1 RightBox", "wait 3.5", "up 1", "up 0");
+            AssertCleared(60);
+        }
+
+        [Fact]
+        public void Level61DotsLinkedInOrderThroughNeighbours()
+        {
+            Level(61);
+            Do("down 0 -150 -100", "move 0 0 -100", "move 0 150 -100", "move 0 0 50", "move 0 150 50", "move 0 -150 50", "up 0");
+            AssertNotCleared(61);
+            Do("down 0 0 -100", "move 0 -150 50", "move 0 0 50", "move 0 150 50", "move 0 150 -100", "up 0");
+            AssertCleared(61);
+        }
     }
 }

@@ -87,8 +87,7 @@ namespace LEVEL59
         {
             if (rect != null)
             {
-                // eulerAngles.z is already in 0 to 360, so the lower bound of the 0 band never
-                // matters and an angle like 357 matches no band.
+                // eulerAngles.z is in 0 to 360, so the 0 band is taken at both ends.
                 var angle = Mathf.Abs(rect.eulerAngles.z);
 
                 var resultAngle = angle;
@@ -102,7 +101,7 @@ namespace LEVEL59
                     IsSnapped = true;
                 }
                 
-                if ((angle > -5f && angle < 5f) ||
+                if ((angle < 5f || angle > 355f) ||
                     (angle > 85f && angle < 95f) ||
                     (angle > 175f && angle < 185f) ||
                     (angle > 265f && angle < 275f))

@@ -75,7 +75,7 @@ namespace LEVEL59
                     IsSnapped = true;
                 }
                 
-                if ((angle > -5f && angle < 5f) ||
+                if ((angle < 5f || angle > 355f) ||
                     (angle > 85f && angle < 95f) ||
                     (angle > 175f && angle < 185f) ||
                     (angle > 265f && angle < 275f))
