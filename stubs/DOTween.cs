@@ -234,14 +234,15 @@ namespace DG.Tweening
         public static Tweener DORotateQuaternion(this Transform target, Quaternion endValue, float duration) =>
             Rotation(target, duration, () => target.rotation, q => target.rotation = q, endValue);
 
-        /// <summary>Euler rotation the shortest way round (RotateMode.Fast).</summary>
-        static Tweener Euler(object target, float duration, Func<Vector3> get, Action<Vector3> set, Vector3 end)
+        /// <summary>Euler rotation the shortest way round (RotateMode.Fast), or all the way to the end value (FastBeyond360).</summary>
+        static Tweener Euler(object target, float duration, Func<Vector3> get, Action<Vector3> set, Vector3 end, RotateMode mode)
         {
             Vector3 start = Vector3.zero, change = Vector3.zero;
             return DOTween.To(target, duration, () =>
             {
                 start = get();
-                change = new Vector3(Shortest(end.x - start.x), Shortest(end.y - start.y), Shortest(end.z - start.z));
+                change = mode == RotateMode.FastBeyond360 ? end - start
+                    : new Vector3(Shortest(end.x - start.x), Shortest(end.y - start.y), Shortest(end.z - start.z));
             }, p => set(start + change * p));
         }
 
@@ -254,10 +255,10 @@ namespace DG.Tweening
         }
 
         public static Tweener DORotate(this Transform target, Vector3 endValue, float duration, RotateMode mode = RotateMode.Fast) =>
-            Euler(target, duration, () => target.eulerAngles, v => target.eulerAngles = v, endValue);
+            Euler(target, duration, () => target.eulerAngles, v => target.eulerAngles = v, endValue, mode);
 
         public static Tweener DOLocalRotate(this Transform target, Vector3 endValue, float duration, RotateMode mode = RotateMode.Fast) =>
-            Euler(target, duration, () => target.localEulerAngles, v => target.localEulerAngles = v, endValue);
+            Euler(target, duration, () => target.localEulerAngles, v => target.localEulerAngles = v, endValue, mode);
 
         public static Tweener DOColor(this Graphic target, Color endValue, float duration)
         {

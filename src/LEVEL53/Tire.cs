@@ -63,7 +63,7 @@ namespace LEVEL53
                 // A fixed -720 on z gives two full turns in the swipe direction over the same 2
                 // seconds as the body move.
                 endEuler.z = -720;
-                rect.DORotate(endEuler, 2f).SetEase(Ease.InQuad);
+                rect.DORotate(endEuler, 2f, RotateMode.FastBeyond360).SetEase(Ease.InQuad);
             }
         }
         
