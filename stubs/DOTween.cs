@@ -294,3 +294,8 @@ namespace DG.Tweening
         }
     }
 }
+
+namespace DG.Tweening.Core
+{
+    // DOTween's core namespace (TweenerCore and its kin); files name it in a using, none of its types is called yet.
+}

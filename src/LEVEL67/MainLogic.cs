@@ -1,6 +1,5 @@
 using UnityEngine;
 using DG.Tweening;
-using R2D;
 using BraviDex;
 
 namespace LEVEL67

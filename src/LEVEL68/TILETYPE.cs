@@ -32,5 +32,8 @@ namespace LEVEL68 {
         /// 십자형
         /// </summary>
         CROSS,
+
+        ANGLE,
+        CURVE
     }
 }

@@ -6,13 +6,6 @@ using DG.Tweening.Core;
 
 namespace LEVEL68
 {
-    public enum TILETYPE
-    {
-        ANGLE,
-        STRAIT,
-        CURVE
-    }
-
     /// <summary>
     /// A rotatable tile. Each click turns the inner graphic 90 degrees and turns the four
     /// connection flags with it.
