@@ -1,3 +1,4 @@
+using UnityEngine;
 using Xunit;
 using static Tests.Play;
 
@@ -55,6 +56,32 @@ namespace Tests
             for (int i = 0; i < 30; i++) Do("move 0 250 -350", "move 0 -250 -350");
             Do("up 0");
             AssertCleared(66);
+        }
+
+        [Fact]
+        public void Level67LineDropsTheBallThenTheCoverGoesOnTheBasket()
+        {
+            Level(67);
+            Do("drag RightLine 100 250", "wait 2", "drag 0 -100 300 -100");
+            AssertNotCleared(67);
+            Do("drag 0 -100 160 -100");
+            AssertCleared(67);
+        }
+
+        [Fact]
+        public void Level68TurnTheTilesUntilThePipesCloseTheLoop()
+        {
+            Level(68);
+            string[] tiles = { "Tile00", "Tile10", "Tile01", "Tile11" };
+            foreach (string tile in tiles)
+            {
+                // Turn each tile to a quarter short of its closing angle: the loop stays open.
+                int turns = Mathf.RoundToInt(Find<RectTransform>(tile).GetChild(0).localEulerAngles.z / 90f);
+                for (int i = 0; i < (7 - turns) % 4; i++) Do("tap " + tile, "wait 0.3");
+            }
+            AssertNotCleared(68);
+            foreach (string tile in tiles) Do("tap " + tile, "wait 0.3");
+            AssertCleared(68);
         }
     }
 }

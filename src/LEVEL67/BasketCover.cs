@@ -65,6 +65,7 @@ namespace LEVEL67
                     rect.anchoredPosition.x < targetPos.x + 10.0f)
                 {
                     rect.anchoredPosition = targetPos;
+                    IsDone = true;
                     if (solveData != null)
                     {
                         solveData.ClearEvent();
