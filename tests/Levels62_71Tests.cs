@@ -83,5 +83,25 @@ namespace Tests
             foreach (string tile in tiles) Do("tap " + tile, "wait 0.3");
             AssertCleared(68);
         }
+
+        [Fact]
+        public void Level69PiecesOntoTheirOwnLetters()
+        {
+            Level(69);
+            Do("drag PieceO LetterE");
+            AssertNotCleared(69);
+            Do("drag PieceO LetterO", "drag PieceE LetterE");
+            AssertCleared(69);
+        }
+
+        [Fact]
+        public void Level70StarsIntoTheGoalThenCloseTheMask()
+        {
+            Level(70);
+            Do("wait 9", "drag GoalMask 0 100", "drag Star1 100 350");
+            AssertNotCleared(70);
+            Do("drag Star1 GoalTrigger", "drag Star2 GoalTrigger", "drag Star3 GoalTrigger", "wait 1.5", "drag GoalMask 0 100");
+            AssertCleared(70);
+        }
     }
 }
