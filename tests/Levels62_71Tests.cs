@@ -103,5 +103,15 @@ namespace Tests
             Do("drag Star1 GoalTrigger", "drag Star2 GoalTrigger", "drag Star3 GoalTrigger", "wait 1.5", "drag GoalMask 0 100");
             AssertCleared(70);
         }
+
+        [Fact]
+        public void Level71KeepTheBallBouncingToRaiseTheBlind()
+        {
+            Level(71);
+            Do("wait 5", "tap TouchArea", "wait 0.1", "tap TouchArea", "wait 0.1", "tap TouchArea");
+            AssertNotCleared(71);
+            for (int i = 0; i < 14; i++) Do("tap TouchArea", "wait 0.667");
+            AssertCleared(71);
+        }
     }
 }
