@@ -19,9 +19,9 @@ namespace Host.Levels
             root.gameObject.AddComponent<Canvas>();
             RectTransform guideWidth = Ui.Rect("GuideWidth", root, 0f, 0f, 720f, 10f);
             RectTransform guideHeight = Ui.Rect("GuideHeight", root, 0f, 0f, 10f, 1280f);
-            RectTransform curtains = Ui.Rect("Curtains", root, 0f, 0f, 720f, 1280f);
-            Image left = Ui.Image("LeftCurtain", curtains, -720f, 0f, 720f, 1280f, GameConfig.ColorRed, false);
-            Image right = Ui.Image("RightCurtain", curtains, 720f, 0f, 720f, 1280f, GameConfig.ColorRed, false);
+            RectTransform curtains = Ui.Rect("Curtains", root, 0f, 0f, 720f, 960f);
+            Image left = Ui.Image("LeftCurtain", curtains, -720f, 0f, 720f, 960f, GameConfig.ColorRed, false);
+            Image right = Ui.Image("RightCurtain", curtains, 720f, 0f, 720f, 960f, GameConfig.ColorRed, false);
             var blindGroup = Ui.Add<BlindGroup>(curtains, "leftBlind", left.rectTransform, "rightBlind", right.rectTransform,
                 "blindInSpeed", 400f, "blindOutSpeed", 50f);
             Image bar = Ui.Image("Bar", root, 0f, -350f, 600f, 20f, GameConfig.BlankColor_3, false);

@@ -32,7 +32,7 @@ namespace Host.Levels
             ballImage.gameObject.AddComponent<Rigidbody2D>().bodyType = RigidbodyType2D.Kinematic;
             var ball = ballImage.gameObject.AddComponent<Ball>();
             var cover = Ui.Add<BasketCover>(Ui.Image("BasketCover", root, 200f, -230f, 120f, 30f, GameConfig.ColorYellow, false));
-            var touchPanel = Ui.Add<TouchPanel>(Ui.Image("TouchPanel", root, 0f, -50f, 720f, 900f, Ui.Clear));
+            var touchPanel = Ui.Add<TouchPanel>(Ui.Image("TouchPanel", root, 0f, -50f, 720f, 880f, Ui.Clear));
             var solve = Ui.Add<SolveData>(root, "guideWidth", guideWidth, "guideHeight", guideHeight, "basketCover", cover,
                 "ball", ball, "goalTrigger", goalTrigger, "leftLine", leftLine, "rightLine", rightLine, "touchPanel", touchPanel);
             Ui.Add<MainLogic>(root, "solveData", solve, "PatternIndex", 67);
