@@ -83,7 +83,7 @@ namespace UnityEngine.UI
         internal bool Contains(Vector2 point)
         {
             RectTransform rt = rectTransform;
-            if (rt == null) return false;
+            if (rt == null || rt.lossyScale.x == 0f || rt.lossyScale.y == 0f) return false;
             Vector3 local = rt.InverseTransformPoint(new Vector3(point.x, point.y, rt.position.z));
             Rect r = rt.rect;
             return local.x >= r.xMin && local.x <= r.xMax && local.y >= r.yMin && local.y <= r.yMax;
