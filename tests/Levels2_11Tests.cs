@@ -1,3 +1,5 @@
+using System;
+using UnityEngine;
 using Xunit;
 using static Tests.Play;
 
@@ -43,6 +45,53 @@ namespace Tests
             AssertNotCleared(5);
             Do("drag LetterK 0 -100", "drag LetterO -100 150", "drag LetterK 100 150");
             AssertCleared(5);
+        }
+
+        [Fact]
+        public void Level6PushingBothBarsDownWithTwoFingersClears()
+        {
+            Level(6);
+            Do("drag LeftBar -120 -300");
+            AssertNotCleared(6);
+            Do("down 0 LeftBar", "down 1 RightBar");
+            for (int y = -40; y >= -400; y -= 40) Do("move 0 -120 " + y, "move 1 120 " + y);
+            Do("up 0", "up 1");
+            AssertCleared(6);
+        }
+
+        /// <summary>Finger 0 turns the wheel from one angle to another around its centre, a ninth of the way a frame.</summary>
+        static void Turn(float from, float to)
+        {
+            for (int i = 0; i <= 9; i++)
+            {
+                float a = (from + (to - from) * i / 9f) * Mathf.Deg2Rad;
+                Do(FormattableString.Invariant($"{(i == 0 ? "down" : "move")} 0 {150f * Mathf.Cos(a)} {150f * Mathf.Sin(a)}"));
+            }
+            Do("up 0");
+        }
+
+        [Fact]
+        public void Level7AQuarterTurnThenUprightAgainClears()
+        {
+            Level(7);
+            Turn(0f, 90f);
+            Turn(90f, 135f);
+            AssertNotCleared(7);
+            Assert.False(Active("LastOverlay"));
+            Turn(0f, 90f);
+            Assert.True(Active("LastOverlay"));
+            Turn(90f, 180f);
+            AssertCleared(7);
+        }
+
+        [Fact]
+        public void Level8PickingTheTwoDiamondsClears()
+        {
+            Level(8);
+            Do("tap Box21", "tap Box11");
+            AssertNotCleared(8);
+            Do("tap Box21", "tap Box02");
+            AssertCleared(8);
         }
     }
 }

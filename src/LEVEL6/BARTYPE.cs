@@ -6,5 +6,6 @@ namespace LEVEL6 {
     {
         LEFT,
         RIGHT,
+        BAR,
     }
 }
