@@ -93,5 +93,40 @@ namespace Tests
             Do("tap Box21", "tap Box02");
             AssertCleared(8);
         }
+
+        [Fact]
+        public void Level9SettingTheLockToZeroNineClears()
+        {
+            Level(9);
+            Do("drag Wheel2 100 610");
+            AssertNotCleared(9);
+            Do("drag Wheel2 100 300");
+            AssertCleared(9);
+        }
+
+        [Fact]
+        public void Level10JoiningTheLinesEndToEndClears()
+        {
+            Level(10);
+            Do("drag LeftLine -100 60");
+            AssertNotCleared(10);
+            Do("drag LeftLine -100 0");
+            AssertCleared(10);
+        }
+
+        /// <summary>How many taps (a quarter turn each) bring the tile's pipe back to how it is drawn.</summary>
+        static int TurnsLeft(string xy) => (4 - Mathf.RoundToInt(Find<RectTransform>("Pipe" + xy).localEulerAngles.z / 90f) % 4) % 4;
+
+        [Fact]
+        public void Level11TurningThePipesIntoARingClears()
+        {
+            Level(11);
+            string[] tiles = { "01", "11", "00", "10" };
+            Do("tap Tile" + (Array.Find(tiles, xy => TurnsLeft(xy) != 1) ?? "01"), "wait 0.3");
+            AssertNotCleared(11);
+            foreach (string xy in tiles)
+                for (int i = TurnsLeft(xy); i > 0; i--) Do("tap Tile" + xy, "wait 0.3");
+            AssertCleared(11);
+        }
     }
 }

@@ -119,10 +119,3 @@ namespace LEVEL80
         }
     }
 }
-
-public enum TILETYPE
-{
-    STRAIT,
-    CORNER,
-    NONE
-}

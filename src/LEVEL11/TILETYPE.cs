@@ -1,0 +1,6 @@
+public enum TILETYPE
+{
+    STRAIT,
+    CORNER,
+    NONE
+}
