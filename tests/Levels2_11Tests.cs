@@ -11,9 +11,9 @@ namespace Tests
         public void Level2PullingTheLeftPanelDownToItsPlaceClears()
         {
             Level(2);
-            Do("drag -200 300 -200 100");
+            Do("drag LeftPanel -200 200");
             AssertNotCleared(2);
-            Do("drag -200 300 -200 -300");
+            Do("drag LeftPanel -200 -20");
             AssertCleared(2);
         }
 
@@ -98,9 +98,9 @@ namespace Tests
         public void Level9SettingTheLockToZeroNineClears()
         {
             Level(9);
-            Do("drag Wheel2 100 610");
+            Do("drag Wheel2 100 290");
             AssertNotCleared(9);
-            Do("drag Wheel2 100 300");
+            Do("drag Wheel2 100 130");
             AssertCleared(9);
         }
 

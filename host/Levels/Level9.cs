@@ -3,7 +3,7 @@ using UnityEngine.UI;
 
 namespace Host.Levels
 {
-    /// <summary>LEVEL9's prefab: a two-wheel combination lock set to 0 9. Each wheel holds the numbers 0 to 9 (60 px apart,
+    /// <summary>LEVEL9's prefab: a two-wheel combination lock set to 0 9. Each wheel holds the numbers 0 to 9 (40 px apart,
     /// 0 on top, resting on its SnapPoint) and scrolls up when its touch surface (Wheel1, Wheel2) is dragged.</summary>
     public static class Level9
     {
@@ -25,13 +25,13 @@ namespace Host.Levels
 
         static LEVEL9.Pattern Wheel(RectTransform root, int n, float x, int number)
         {
-            RectTransform window = Ui.Rect("Window" + n, root, x, -50f, 100f, 600f);
-            RectTransform numbers = Ui.Rect("Numbers" + n, window, 0f, 0f, 100f, 600f);
+            RectTransform window = Ui.Rect("Window" + n, root, x, -70f, 100f, 400f);
+            RectTransform numbers = Ui.Rect("Numbers" + n, window, 0f, 0f, 100f, 400f);
             for (int k = 0; k < 10; k++)
-                Ui.Add<LEVEL9.NumberSlot>(Ui.Text("Number" + n + k, numbers, 0f, 270f - 60f * k, 100f, 60f, "", Color.white), "Number", k);
-            Image snap = Ui.Image("SnapPoint", window, 0f, 270f, 110f, 60f, new Color(1f, 1f, 1f, 0.2f), false);
-            Ui.Add<BoxCollider2D>(snap, "size", new Vector2(110f, 60f));
-            var touch = Ui.Add<LEVEL9.TouchEvent>(Ui.Image("Wheel" + n, window, 0f, 120f, 100f, 360f, new Color(1f, 1f, 1f, 0.1f)));
+                Ui.Add<LEVEL9.NumberSlot>(Ui.Text("Number" + n + k, numbers, 0f, 180f - 40f * k, 100f, 40f, "", Color.white), "Number", k);
+            Image snap = Ui.Image("SnapPoint", window, 0f, 180f, 110f, 40f, new Color(1f, 1f, 1f, 0.2f), false);
+            Ui.Add<BoxCollider2D>(snap, "size", new Vector2(110f, 40f));
+            var touch = Ui.Add<LEVEL9.TouchEvent>(Ui.Image("Wheel" + n, window, 0f, 0f, 100f, 400f, new Color(1f, 1f, 1f, 0.1f)));
             var group = Ui.Add<LEVEL9.NumberGroup>(numbers, "touchEvent", touch, "snapPoint", snap.rectTransform);
             return Ui.Add<LEVEL9.Pattern>(window, "Number", number, "numberGroup", group);
         }
