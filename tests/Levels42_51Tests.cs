@@ -1,0 +1,58 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using Xunit;
+using static Tests.Play;
+
+namespace Tests
+{
+    public class Levels42_51Tests
+    {
+        /// <summary>Finger f pressed on a circle around (cx, cy) at angle a0, moved along it to a1 (degrees, counter-clockwise) in 10° steps, lifted unless held.</summary>
+        static string[] Arc(int f, float cx, float cy, float r, float a0, float a1, bool lift = true)
+        {
+            var lines = new List<string>();
+            int steps = Math.Max(4, (int)(Math.Abs(a1 - a0) / 10f));
+            for (int i = 0; i <= steps; i++)
+            {
+                double a = (a0 + (a1 - a0) * i / steps) * Math.PI / 180.0;
+                lines.Add(string.Format(CultureInfo.InvariantCulture, "{0} {1} {2:0.0} {3:0.0}", i == 0 ? "down" : "move", f, cx + r * Math.Cos(a), cy + r * Math.Sin(a)));
+            }
+            if (lift) lines.Add("up " + f);
+            return lines.ToArray();
+        }
+
+        [Fact]
+        public void Level42_TapTheBoxesByTheirMarks()
+        {
+            Level(42);
+            Do("tap BoxLeft", "tap BoxMiddle", "tap BoxRight");
+            AssertNotCleared(42);
+            Do("tap BoxRight", "tap BoxLeft", "tap BoxMiddle");
+            AssertCleared(42);
+        }
+
+        [Fact]
+        public void Level43_PressTheButtonsTheShapesPointTo()
+        {
+            Level(43);
+            Do("tap LeftButton", "tap LeftButton");
+            AssertNotCleared(43);
+            Do("tap LeftButton", "tap RightButton", "tap RightButton", "tap LeftButton");
+            AssertCleared(43);
+        }
+
+        [Fact]
+        public void Level44_TurnEveryPieUpright()
+        {
+            Level(44);
+            Do(Arc(0, -200f, 0f, 50f, 90f, 0f));
+            AssertNotCleared(44);
+            Do(Arc(0, 0f, 200f, 50f, 90f, 0f));
+            Do(Arc(0, 200f, 0f, 50f, 0f, 160f));
+            Do(Arc(0, 0f, -200f, 50f, 0f, 90f));
+            Do(Arc(0, -200f, 0f, 50f, 0f, -45f));
+            AssertCleared(44);
+        }
+    }
+}
