@@ -54,5 +54,35 @@ namespace Tests
             Do(Arc(0, -200f, 0f, 50f, 0f, -45f));
             AssertCleared(44);
         }
+
+        [Fact]
+        public void Level45_TapAPathThroughOneTwoThree()
+        {
+            Level(45);
+            Do("tap Circle00", "tap Circle01", "tap Circle11", "tap Circle10");
+            AssertNotCleared(45);
+            Do("tap Circle02", "tap Circle12", "tap Circle22", "tap Circle21", "tap Circle20", "tap Circle10", "tap Circle00", "tap Circle01", "tap Circle11");
+            AssertCleared(45);
+        }
+
+        [Fact]
+        public void Level46_DragEachTriangleIntoItsCorner()
+        {
+            Level(46);
+            Do("drag -120 -240 -110 260", "drag -240 -300 110 40", "drag 120 -240 110 260", "drag 240 -300 -70 40");
+            AssertNotCleared(46);
+            Do("drag -70 40 -110 40");
+            AssertCleared(46);
+        }
+
+        [Fact]
+        public void Level47_HoldOneCircleWhileDraggingTheOther()
+        {
+            Level(47);
+            Do("drag LeftCircle -40 0");
+            AssertNotCleared(47);
+            Do("down 1 LeftCircle", "drag RightCircle 260 0", "up 1");
+            AssertCleared(47);
+        }
     }
 }
