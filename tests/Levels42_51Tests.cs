@@ -84,5 +84,27 @@ namespace Tests
             Do("down 1 LeftCircle", "drag RightCircle 260 0", "up 1");
             AssertCleared(47);
         }
+
+        [Fact]
+        public void Level48_PutTheMirroredBoxOnTheDotThenTurnItClockwise()
+        {
+            Level(48);
+            Do("drag DragBox 0 -300");
+            Do(Arc(0, 0f, 200f, 50f, 90f, -630f));
+            AssertNotCleared(48);
+            Do(Arc(0, 0f, 200f, 50f, 90f, -3310f));
+            AssertCleared(48);
+        }
+
+        [Fact]
+        public void Level49_WindTheBallDownThenHoldItOnTheGoal()
+        {
+            Level(49);
+            Do(Arc(0, 0f, 100f, 150f, 90f, 1960f));
+            Do("down 0 Ball", "move 0 Goal", "wait 1", "up 0");
+            AssertNotCleared(49);
+            Do("down 0 Ball", "move 0 Goal", "wait 6", "up 0");
+            AssertCleared(49);
+        }
     }
 }
