@@ -106,5 +106,15 @@ namespace Tests
             Do("down 0 Ball", "move 0 Goal", "wait 6", "up 0");
             AssertCleared(49);
         }
+
+        [Fact]
+        public void Level51_MoveTheBoxUpSliceItDownAndDropTheRightHalf()
+        {
+            Level(51);
+            Do("drag MoveMask 0 200", "drag 0 240 60 60", "wait 1", "drag RightBox -50 -200");
+            AssertNotCleared(51);
+            Do("drag 0 240 0 60", "wait 1", "drag RightBox -50 -200");
+            AssertCleared(51);
+        }
     }
 }
