@@ -108,6 +108,17 @@ namespace Tests
         }
 
         [Fact]
+        public void Level50_FillTheGoalThenPinchTheSquareToItsSize()
+        {
+            Level(50);
+            Do("drag Square1 -60 210", "drag Square2 60 210", "drag Square3 -60 90", "drag Square4 -60 210");
+            AssertNotCleared(50);
+            Do("drag Square4 60 90", "wait 1", "down 0 -50 150", "down 1 50 150", "move 0 -150 150", "move 1 150 150",
+                "move 0 -250 150", "move 1 250 150", "up 0", "up 1");
+            AssertCleared(50);
+        }
+
+        [Fact]
         public void Level51_MoveTheBoxUpSliceItDownAndDropTheRightHalf()
         {
             Level(51);

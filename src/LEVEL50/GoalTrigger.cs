@@ -16,6 +16,14 @@ namespace LEVEL50
             rect = GetComponent<RectTransform>();
         }
 
+        public void Initialize()
+        {
+            rect = GetComponent<RectTransform>();
+        }
+
+        /// <summary>
+        /// Returns the world position, or zero before Initialize has run.
+        /// </summary>
         public Vector3 GetPosition()
         {
             if (rect != null)

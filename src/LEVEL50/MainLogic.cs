@@ -11,6 +11,10 @@ namespace LEVEL50
               
         private bool isCleared = false;
 
+        /// <summary>
+        /// The canvas needs the main camera so that pointer events and ScreenToWorldPoint agree in
+        /// world space.
+        /// </summary>
         private void Awake()
         {
             GetComponent<Canvas>().worldCamera = Camera.main;
@@ -25,6 +29,10 @@ namespace LEVEL50
             }
         }
 
+        /// <summary>
+        /// Guarded so that repeated snaps trigger only one clear; LevelClear fires one second
+        /// later.
+        /// </summary>
         public void ClearEvent()
         {
             if (isCleared)
@@ -42,6 +50,46 @@ namespace LEVEL50
         {
             Debug.Log("Level 50 Clear!");
             PlaySceneController.Instance.LevelClear();
+        }
+    }
+
+    /// <summary>
+    /// END marks the count of entries rather than a language.
+    /// </summary>
+    public enum STRING_LANGUAGE
+    {
+        KOREAN,
+        ENGLISH,
+        JAPANESE,
+        INDONESIA,
+        END,
+    };
+
+    public static class EnumHelper
+    {
+        /// <summary>
+        /// Any language that is not listed, Indonesian included, falls back to English.
+        /// </summary>
+        public static STRING_LANGUAGE GetSystemLanguageEnum()
+        {
+            STRING_LANGUAGE strLangEnum;
+            switch (Application.systemLanguage)
+            {
+                case SystemLanguage.Korean:
+                    strLangEnum = STRING_LANGUAGE.KOREAN;
+                    break;
+                case SystemLanguage.English:
+                    strLangEnum = STRING_LANGUAGE.ENGLISH;
+                    break;
+                case SystemLanguage.Japanese:
+                    strLangEnum = STRING_LANGUAGE.JAPANESE;
+                    break;
+                default:
+                    strLangEnum = STRING_LANGUAGE.ENGLISH;
+                    break;
+            }
+
+            return strLangEnum;
         }
     }
 }

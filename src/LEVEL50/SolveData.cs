@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 
 namespace LEVEL50
@@ -17,6 +18,10 @@ namespace LEVEL50
         [SerializeField]
         private Square[] squareList = null;
 
+        [Header("[Game Data]")]
+        [SerializeField] private Square square;
+        [SerializeField] private List<GoalTrigger> goalTriggers;
+
         private MainLogic levelData;
 
         public void Initialize(MainLogic logic)
@@ -31,6 +36,24 @@ namespace LEVEL50
             {
                 square.Initialize(this);
             }
+
+            if (square != null)
+            {
+                square.Initialize(this);
+            }
+
+            if (goalTriggers != null)
+            {
+                for (int i = 0; i < goalTriggers.Count; i++)
+                {
+                    goalTriggers[i].Initialize();
+                }
+            }
+        }
+
+        public Vector2 GetParentSize()
+        {
+            return new Vector2(guideWidth.rect.width, guideHeight.rect.height);
         }
 
         /// <summary>
@@ -65,10 +88,16 @@ namespace LEVEL50
 
         /// <summary>
         /// A target is free unless another square has already snapped to it, which keeps one square
-        /// per trigger.
+        /// per trigger. With the single square, a snap needs a square that is not yet snapped and a
+        /// goal that no other square occupies.
         /// </summary>
         public bool IsPossibleSnap(Square square, GoalTrigger target)
         {
+            if (this.square != null)
+            {
+                return square != null && square.SnappedTrigger == null && target != null && !target.IsUsed;
+            }
+
             foreach (Square eachsquare in squareList)
             {
                 if (eachsquare.Equals(square))
@@ -92,9 +121,22 @@ namespace LEVEL50
 
         /// <summary>
         /// Collapse is checked after every snap attempt, even when not all squares have snapped.
+        /// With a single square, any snap clears the level; the snap happens before the clear
+        /// event.
         /// </summary>
         public void CheckAllSnap()
         {
+            if (square != null)
+            {
+                if (square.SnappedTrigger != null)
+                {
+                    square.SnapToGoal();
+                    levelData.ClearEvent();
+                }
+
+                return;
+            }
+
             if (IsAllSquareSnap())
             {
                 foreach (Square square in squareList)

@@ -57,8 +57,8 @@ namespace LEVEL50
             if ((bool) collider.collider && collider.collider.name.Equals("GoalTrigger"))
             {
                 var goaltrigger = collider.collider.GetComponent<GoalTrigger>();
-                // A square that is already snapped is never re-snapped, because IsPossibleSnap
-                // requires SnappedTrigger to be null.
+                // With the single square, a square that is already snapped is never re-snapped,
+                // because IsPossibleSnap then requires SnappedTrigger to be null.
                 if (goaltrigger != null && solveData && solveData.IsPossibleSnap(this, goaltrigger))
                 {
                     SnappedTrigger = goaltrigger;
