@@ -36,7 +36,7 @@ namespace Host.Levels
             if (left) Ui.Image("ArmLeft", inner, -50f, 0f, 100f, 30f, GameConfig.ColorYellow, false);
             Image dot = Ui.Image("Dot", inner, 0f, 0f, 50f, 50f, GameConfig.ColorYellow, false);
             var tile = Ui.Add<LEVEL68.Tile>(image, "innerGroup", inner, "dotImage", dot, "slot", new Vector2(x, y));
-            tile.TileType = TILETYPE.CONER;
+            tile.TileType = LEVEL68.TILETYPE.CONER;
             tile.IsConnectUp = up;
             tile.IsConnectRight = right;
             tile.IsConnectDown = down;
