@@ -4,12 +4,6 @@ using DG.Tweening;
 
 namespace LEVEL72
 {
-    public enum SHAPETYPE
-    {
-        TRIANGLE,
-        SQUARE
-    }
-
     public class Shape : MonoBehaviour, IPointerDownHandler, IPointerUpHandler, IDragHandler
     {
         [SerializeField]

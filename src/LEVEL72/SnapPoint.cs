@@ -2,12 +2,6 @@ using UnityEngine;
 
 namespace LEVEL72
 {
-    public enum SNAPTYPE
-    {
-        TRIANGLE,
-        SQUARE
-    }
-
     public class SnapPoint : MonoBehaviour
     {
         [SerializeField]
