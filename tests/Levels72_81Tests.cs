@@ -35,5 +35,34 @@ namespace Tests
             Do("down 1 Box", "move 1 100 0", "move 1 40 -250", "up 0", "up 1");
             AssertCleared(74);
         }
+
+        /// <summary>Taps a pipe tile needs to stand as drawn, read off its pipe's turn on screen.</summary>
+        static int Turns(string slot)
+        {
+            int quarter = (Mathf.RoundToInt(Find<RectTransform>("Pipe" + slot).localEulerAngles.z / 90f) % 4 + 4) % 4;
+            return (4 - quarter) % 4;
+        }
+
+        static void Turn(string slot, int taps)
+        {
+            for (int i = 0; i < taps; i++) Do("tap Tile" + slot, "wait 0.3");
+        }
+
+        /// <summary>Every tile but the first set right, the first left off: no clear; then the first set right.</summary>
+        static void PlayPipes(int level, params string[] slots)
+        {
+            Level(level);
+            if (Turns(slots[0]) == 0) Turn(slots[0], 1);
+            for (int i = 1; i < slots.Length; i++) Turn(slots[i], Turns(slots[i]));
+            AssertNotCleared(level);
+            Turn(slots[0], Turns(slots[0]));
+            AssertCleared(level);
+        }
+
+        [Fact]
+        public void Level75OneTileTurnedWrongDoesNotClearAllJoinedDo() => PlayPipes(75, "00", "10", "01", "11");
+
+        [Fact]
+        public void Level80OneTileTurnedWrongDoesNotClearAllJoinedDo() => PlayPipes(80, "00", "10", "20", "01", "11", "21");
     }
 }
