@@ -64,5 +64,35 @@ namespace Tests
 
         [Fact]
         public void Level80OneTileTurnedWrongDoesNotClearAllJoinedDo() => PlayPipes(80, "00", "10", "20", "01", "11", "21");
+
+        /// <summary>Rolls the wheel at x by that many digits (up brings the higher ones onto the snap point).</summary>
+        static void Roll(int x, int digits)
+        {
+            int start = 150 + (digits > 0 ? 20 : -20);
+            Do("down 0 " + x + " 150", "move 0 " + x + " " + start, "move 0 " + x + " " + (start + digits * 100), "up 0", "wait 0.5");
+        }
+
+        [Fact]
+        public void Level76AWrongDigitDoesNotClearTheClueDoes()
+        {
+            Level(76);
+            Roll(-100, 2);
+            Roll(100, 6);
+            AssertNotCleared(76);
+            Roll(100, -1);
+            AssertCleared(76);
+        }
+
+        [Fact]
+        public void Level77TheClueAsShownDoesNotClearItsDigitsSwappedDo()
+        {
+            Level(77);
+            Roll(-100, 7);
+            Roll(100, 4);
+            AssertNotCleared(77);
+            Roll(-100, -3);
+            Roll(100, 3);
+            AssertCleared(77);
+        }
     }
 }
