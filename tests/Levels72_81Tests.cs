@@ -94,5 +94,25 @@ namespace Tests
             Roll(100, 3);
             AssertCleared(77);
         }
+
+        [Fact]
+        public void Level78ClocksOnOtherBasesDoNotClearEachOnItsOwnDoes()
+        {
+            Level(78);
+            Do("drag Clock3 Base1", "drag Clock1 Base3", "drag Clock2 Base2");
+            AssertNotCleared(78);
+            Do("drag Clock3 0 -450", "drag Clock1 Base1", "drag Clock3 Base3");
+            AssertCleared(78);
+        }
+
+        [Fact]
+        public void Level79ThreeStackedPiecesDoNotClearAllFourDo()
+        {
+            Level(79);
+            Do("drag Piece2 Piece1", "drag Piece3 Piece1");
+            AssertNotCleared(79);
+            Do("drag Piece4 Piece1");
+            AssertCleared(79);
+        }
     }
 }
