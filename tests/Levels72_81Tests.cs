@@ -114,5 +114,15 @@ namespace Tests
             Do("drag Piece4 Piece1");
             AssertCleared(79);
         }
+
+        [Fact]
+        public void Level81APathShortOfEveryCircleDoesNotClearTheWholePathDoes()
+        {
+            Level(81);
+            Do("down 0 Cell00", "move 0 Cell10", "move 0 Cell20", "move 0 Cell21", "up 0");
+            AssertNotCleared(81);
+            Do("down 0 Cell21", "move 0 Cell11", "move 0 Cell01", "move 0 Cell02", "move 0 Cell12", "move 0 Cell22", "up 0");
+            AssertCleared(81);
+        }
     }
 }
