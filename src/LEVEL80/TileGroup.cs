@@ -119,3 +119,10 @@ namespace LEVEL80
         }
     }
 }
+
+public enum TILETYPE
+{
+    STRAIT,
+    CORNER,
+    NONE
+}

@@ -1,6 +1,0 @@
-public enum TILETYPE
-{
-    STRAIT,
-    CORNER,
-    NONE
-}
