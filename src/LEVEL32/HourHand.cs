@@ -42,7 +42,7 @@ namespace LEVEL32
 
                 // Keeps the angle in roughly -360 to 0 so that its absolute value maps to hours 0
                 // to 11.
-                if (CurrentAngle < -360f)
+                if (CurrentAngle <= -360f)
                 {
                     CurrentAngle -= -360f;
                 }

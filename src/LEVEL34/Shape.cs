@@ -159,8 +159,8 @@ namespace LEVEL34
 
         public void OnPointerUp(PointerEventData eventData)
         {
-            // A NONE-type piece never starts the join check itself; only the other pieces do.
-            if(shapeType == SHAPETYPE.NONE)
+            // A COMPLETE-type piece never starts the join check itself; only the other pieces do.
+            if(shapeType == SHAPETYPE.COMPLETE)
             {
                 return;
             }

@@ -32,9 +32,9 @@ namespace LEVEL34
         {
             foreach(var shape in shapeList)
             {
-                if(shape.ShapeType == SHAPETYPE.NONE)
+                if(shape.ShapeType == SHAPETYPE.COMPLETE)
                 {
-                    // NONE shapes go to the first point and all the rest to the second.
+                    // COMPLETE shapes go to the first point and all the rest to the second.
                     shape.SyncPos(finalPoint1.position);
                 }
                 else

@@ -1,0 +1,37 @@
+using System.Globalization;
+using UnityEngine;
+using Xunit;
+using static Tests.Play;
+
+namespace Tests
+{
+    public class Levels32_41Tests
+    {
+        static float at;
+
+        /// <summary>Finger 0 goes round the screen centre at radius r, 10 degrees a frame (positive: counter-clockwise).</summary>
+        static void Turn(float r, float degrees)
+        {
+            for (int i = 0; i < Mathf.Abs(degrees) / 10f; i++)
+            {
+                at += Mathf.Sign(degrees) * 10f;
+                float x = r * Mathf.Cos(at * Mathf.Deg2Rad), y = r * Mathf.Sin(at * Mathf.Deg2Rad);
+                Do(string.Format(CultureInfo.InvariantCulture, "move 0 {0} {1}", x, y));
+            }
+        }
+
+        [Fact]
+        public void Level32_HourHandTurnsClockwiseThenBack()
+        {
+            Level(32);
+            at = 90f;
+            Do("down 0 0 100");
+            Turn(100f, 400f);
+            AssertNotCleared(32);
+            Turn(100f, -400f);
+            Turn(100f, 400f);
+            Do("up 0");
+            AssertCleared(32);
+        }
+    }
+}
