@@ -33,5 +33,15 @@ namespace Tests
             Do("up 0");
             AssertCleared(32);
         }
+
+        [Fact]
+        public void Level33_BoxesTappedInIndexOrder()
+        {
+            Level(33);
+            Do("tap Box2", "tap Box1", "tap Box3", "tap Box4");
+            AssertNotCleared(33);
+            Do("tap Box1", "tap Box2", "tap Box3", "tap Box4");
+            AssertCleared(33);
+        }
     }
 }
