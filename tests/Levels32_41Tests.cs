@@ -43,5 +43,15 @@ namespace Tests
             Do("tap Box1", "tap Box2", "tap Box3", "tap Box4");
             AssertCleared(33);
         }
+
+        [Fact]
+        public void Level34_HalfDroppedOnTheOtherHalfsPointJoinsThem()
+        {
+            Level(34);
+            Do("drag Whole CollapsePoint_2");
+            AssertNotCleared(34);
+            Do("drag Piece1 CollapsePoint_2");
+            AssertCleared(34);
+        }
     }
 }
