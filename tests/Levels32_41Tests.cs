@@ -53,5 +53,16 @@ namespace Tests
             Do("drag Piece1 CollapsePoint_2");
             AssertCleared(34);
         }
+
+        [Fact]
+        public void Level35_BoxDroppedThenFlapPairsFoldedWithTwoFingers()
+        {
+            Level(35);
+            Do("drag DragBox TargetBox", "wait 3", "drag FlapLeft -50 0");
+            AssertNotCleared(35);
+            Do("down 0 FlapLeft", "down 1 FlapRight", "move 0 -100 0", "move 0 -50 0", "up 0", "up 1",
+                "down 0 FlapUp", "down 1 FlapDown", "move 0 0 100", "move 0 0 50", "up 0", "up 1");
+            AssertCleared(35);
+        }
     }
 }
