@@ -64,5 +64,16 @@ namespace Tests
                 "down 0 FlapUp", "down 1 FlapDown", "move 0 0 100", "move 0 0 50", "up 0", "up 1");
             AssertCleared(35);
         }
+
+        [Fact]
+        public void Level36_ArrowTilesKeepTheCoverOnTheGrid()
+        {
+            Level(36);
+            Do("tap Tile00", "wait 1.2", "tap Tile12", "wait 1.2");
+            AssertNotCleared(36);
+            foreach (string tile in new[] { "Tile01", "Tile00", "Tile02", "Tile10", "Tile12", "Tile11" })
+                Do("tap " + tile, "wait 1.2");
+            AssertCleared(36);
+        }
     }
 }
