@@ -75,5 +75,26 @@ namespace Tests
                 Do("tap " + tile, "wait 1.2");
             AssertCleared(36);
         }
+
+        /// <summary>Finger 0 moves the left circle (x = -220) to the top in steps of 100, then to the bottom in steps of 50.</summary>
+        static void LeftCircleUpThenDown(float from)
+        {
+            for (float y = from + 100f; y <= 400f; y += 100f) Do("move 0 -220 " + y);
+            for (float y = 350f; y >= -400f; y -= 50f) Do("move 0 -220 " + y);
+        }
+
+        [Fact]
+        public void Level37_LeftCirclePulledDownWhileBothAreHeld()
+        {
+            Level(37);
+            Do("down 0 LeftCircle");
+            LeftCircleUpThenDown(0f);
+            Do("up 0");
+            AssertNotCleared(37);
+            Do("down 0 LeftCircle", "down 1 RightCircle");
+            LeftCircleUpThenDown(-400f);
+            Do("up 0", "up 1");
+            AssertCleared(37);
+        }
     }
 }
