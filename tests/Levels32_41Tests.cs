@@ -96,5 +96,15 @@ namespace Tests
             Do("up 0", "up 1");
             AssertCleared(37);
         }
+
+        [Fact]
+        public void Level38_ButtonHeldUntilTheMeterIsFull()
+        {
+            Level(38);
+            Do("down 0 MeterButton", "wait 4", "up 0");
+            AssertNotCleared(38);
+            Do("down 0 MeterButton", "wait 6.5", "up 0");
+            AssertCleared(38);
+        }
     }
 }
