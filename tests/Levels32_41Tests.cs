@@ -106,5 +106,14 @@ namespace Tests
             Do("down 0 MeterButton", "wait 6.5", "up 0");
             AssertCleared(38);
         }
+
+        [Fact]
+        public void Level39_CoverComesDownOnlyWhenNothingTouches()
+        {
+            Level(39);
+            Do("tap TouchArea", "wait 2.5", "tap TouchArea", "wait 3.5", "tap TouchArea");
+            AssertNotCleared(39);
+            AssertCleared(39);
+        }
     }
 }
