@@ -1,5 +1,6 @@
 using System.Globalization;
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 using static Tests.Play;
 
@@ -114,6 +115,25 @@ namespace Tests
             Do("tap TouchArea", "wait 2.5", "tap TouchArea", "wait 3.5", "tap TouchArea");
             AssertNotCleared(39);
             AssertCleared(39);
+        }
+
+        /// <summary>The circle whose label reads n, found as a player reads it.</summary>
+        static string Labelled(int n)
+        {
+            foreach (char c in "ABCDE")
+                if (Find<Text>("Label" + c).text == n.ToString()) return "Circle" + c;
+            return null;
+        }
+
+        [Fact]
+        public void Level40_OneTappedAsManyTimesAsThereAreCircles()
+        {
+            Level(40);
+            for (int n = 1; n <= 5; n++) Do("tap " + Labelled(n));
+            AssertNotCleared(40);
+            string one = Labelled(1);
+            for (int i = 0; i < 5; i++) Do("tap " + one);
+            AssertCleared(40);
         }
     }
 }
