@@ -135,5 +135,16 @@ namespace Tests
             for (int i = 0; i < 5; i++) Do("tap " + one);
             AssertCleared(40);
         }
+
+        [Fact]
+        public void Level41_TrianglesToTheirCornersThenToTheCentre()
+        {
+            Level(41);
+            Do("drag TriLU 225 375");
+            AssertNotCleared(41);
+            Do("drag TriLU -225 375", "drag TriLD -225 -375", "drag TriRU 225 375", "drag TriRD 225 -375", "wait 2.5",
+                "drag TriLU 75 -75", "drag TriLD 75 75", "drag TriRU -75 -75", "drag TriRD -75 75");
+            AssertCleared(41);
+        }
     }
 }
