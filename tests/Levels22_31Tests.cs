@@ -1,0 +1,20 @@
+using Xunit;
+using static Tests.Play;
+
+namespace Tests
+{
+    public class Levels22_31Tests
+    {
+        [Fact]
+        public void Level22SlidersInStepOrderCloseBothShutters()
+        {
+            Level(22);
+            Do("drag Slider2 80 20");
+            AssertNotCleared(22);
+            Do("drag Slider0 -240 20", "drag Slider2 80 20", "drag Slider1 -80 -480", "drag Slider3 240 -480",
+                "down 0 Slider0", "down 1 Slider2", "move 0 -240 -480", "move 1 80 -480", "up 0", "up 1",
+                "down 0 Slider1", "down 1 Slider3", "move 0 -80 20", "move 1 240 20", "up 0", "up 1");
+            AssertCleared(22);
+        }
+    }
+}
