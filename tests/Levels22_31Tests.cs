@@ -16,5 +16,16 @@ namespace Tests
                 "down 0 Slider1", "down 1 Slider3", "move 0 -80 20", "move 1 240 20", "up 0", "up 1");
             AssertCleared(22);
         }
+
+        [Fact]
+        public void Level23TwoFingersOpenTheGateThenTheBallDropsIn()
+        {
+            Level(23);
+            Do("drag Ball Goal");
+            AssertNotCleared(23);
+            Do("down 1 RightTouch", "down 0 LeftTouch", "move 0 -79.5 175.7", "move 0 -92.5 198.2", "move 0 -112.5 215",
+                "up 0", "up 1", "drag Ball Goal");
+            AssertCleared(23);
+        }
     }
 }
