@@ -27,5 +27,15 @@ namespace Tests
                 "up 0", "up 1", "drag Ball Goal");
             AssertCleared(23);
         }
+
+        [Fact]
+        public void Level24TwoDiagonalCutsThenEachTriangleOnItsOutline()
+        {
+            Level(24);
+            Do("drag AnchorLU AnchorRD", "drag AnchorLD AnchorRU", "drag Up 75 -300");
+            AssertNotCleared(24);
+            Do("drag Up -225 -300", "drag Right -75 -300", "drag Down 75 -300", "drag Left 225 -300");
+            AssertCleared(24);
+        }
     }
 }

@@ -35,7 +35,7 @@ namespace LEVEL24
 
             PlaySceneController.Instance.ClearSound();
 
-            Debug.Log($"Level 24 Clar!");
+            Debug.Log($"Level 24 Clear!");
             if (solveData != null)
             {
                 solveData.gameObject.SetActive(false);
