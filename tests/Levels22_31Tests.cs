@@ -37,5 +37,16 @@ namespace Tests
             Do("drag Up -225 -300", "drag Right -75 -300", "drag Down 75 -300", "drag Left 225 -300");
             AssertCleared(24);
         }
+
+        [Fact]
+        public void Level25AlignedTokensLetTheFillBeSwiped()
+        {
+            Level(25);
+            Do("drag Token0 340 150");
+            AssertNotCleared(25);
+            Do("drag Token1 Token0", "drag Token2 Token0", "drag Token3 Token0", "drag Token4 Token0",
+                "drag Token0 340 150", "drag Token0 340 150");
+            AssertCleared(25);
+        }
     }
 }

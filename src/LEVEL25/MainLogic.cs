@@ -33,7 +33,7 @@ namespace LEVEL25
 
             PlaySceneController.Instance.ClearSound();
 
-            Debug.Log("Level 25 Clar!");
+            Debug.Log("Level 25 Clear!");
 
             PlaySceneController.Instance.LevelClear();
         }
