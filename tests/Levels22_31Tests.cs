@@ -48,5 +48,16 @@ namespace Tests
                 "drag Token0 340 150", "drag Token0 340 150");
             AssertCleared(25);
         }
+
+        [Fact]
+        public void Level26OnePathThroughEveryCircleInOneTwoThreeOrder()
+        {
+            Level(26);
+            Do("down 0 -80 90", "move 0 -240 250", "move 0 -240 90", "up 0");
+            AssertNotCleared(26);
+            Do("down 0 -240 90", "move 0 -240 -70", "move 0 -80 -70", "move 0 80 90", "move 0 -80 250", "move 0 80 250",
+                "move 0 240 250", "move 0 240 90", "move 0 80 -70", "move 0 240 -70", "up 0");
+            AssertCleared(26);
+        }
     }
 }
