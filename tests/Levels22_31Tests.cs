@@ -59,5 +59,16 @@ namespace Tests
                 "move 0 240 250", "move 0 240 90", "move 0 80 -70", "move 0 240 -70", "up 0");
             AssertCleared(26);
         }
+
+        [Fact]
+        public void Level27HiddenSequenceWithTwoButtonsHeld()
+        {
+            Level(27);
+            foreach (string n in new[] { "1", "1", "2", "3", "4", "5", "6", "7", "8", "8" }) Do("tap Button" + n);
+            AssertNotCleared(27);
+            Do("down 1 Button1", "tap Button8", "up 1", "down 1 Button2", "tap Button7", "up 1", "down 1 Button3", "tap Button6", "up 1",
+                "tap Button1", "tap Button8", "tap Button4", "tap Button5");
+            AssertCleared(27);
+        }
     }
 }

@@ -40,7 +40,7 @@ namespace LEVEL27
 
         private void ClearLevel()
         {
-            Debug.Log("Level 27 Clar!");
+            Debug.Log("Level 27 Clear!");
             PlaySceneController.Instance.LevelClear();
         }
     }
