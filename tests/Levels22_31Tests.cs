@@ -70,5 +70,16 @@ namespace Tests
                 "tap Button1", "tap Button8", "tap Button4", "tap Button5");
             AssertCleared(27);
         }
+
+        [Fact]
+        public void Level28PinchesGrowTheCircleToTheScreenDiagonal()
+        {
+            Level(28);
+            Do("drag -300 0 300 0");
+            AssertNotCleared(28);
+            for (int i = 0; i < 4; i++)
+                Do("down 0 -20 -20", "down 1 20 20", "move 0 -330 -520", "move 1 330 520", "up 0", "up 1");
+            AssertCleared(28);
+        }
     }
 }

@@ -33,7 +33,7 @@ namespace LEVEL28
             isCleared = true;
 
             PlaySceneController.Instance.ClearSound();
-            Debug.Log("Level 28 Clar!");
+            Debug.Log("Level 28 Clear!");
             PlaySceneController.Instance.LevelClear();
         }
     }
