@@ -81,5 +81,18 @@ namespace Tests
                 Do("down 0 -20 -20", "down 1 20 20", "move 0 -330 -520", "move 1 330 520", "up 0", "up 1");
             AssertCleared(28);
         }
+
+        [Fact]
+        public void Level29SpellOnAndOffThenTapOnBeforeOff()
+        {
+            string[] spell = { "drag Letter1 -170 100", "drag Letter2 -170 100", "drag Letter3 170 100", "drag Letter4 170 100", "drag Letter5 170 100" };
+            Level(29);
+            Do(spell);
+            Do("tap 170 100");
+            AssertNotCleared(29);
+            Do(spell);
+            Do("tap -170 100", "wait 3", "tap 170 100");
+            AssertCleared(29);
+        }
     }
 }
