@@ -94,5 +94,18 @@ namespace Tests
             Do("tap -170 100", "wait 3", "tap 170 100");
             AssertCleared(29);
         }
+
+        [Fact]
+        public void Level30EachShapeTappedOncePerSide()
+        {
+            Level(30);
+            Do("tap Triangle", "tap Triangle", "tap Square");
+            AssertNotCleared(30);
+            Do("tap Circle");
+            for (int i = 0; i < 3; i++) Do("tap Triangle");
+            for (int i = 0; i < 4; i++) Do("tap Square");
+            for (int i = 0; i < 5; i++) Do("tap Pentagon");
+            AssertCleared(30);
+        }
     }
 }
