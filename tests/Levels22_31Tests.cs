@@ -107,5 +107,15 @@ namespace Tests
             for (int i = 0; i < 5; i++) Do("tap Pentagon");
             AssertCleared(30);
         }
+
+        [Fact]
+        public void Level31WheelsScrolledToThePatternsNumbers()
+        {
+            Level(31);
+            Do("drag Wheel1 -200 -40", "drag Wheel2 0 180", "drag Wheel3 200 -40");
+            AssertNotCleared(31);
+            Do("drag Wheel3 200 -280");
+            AssertCleared(31);
+        }
     }
 }
