@@ -3,7 +3,6 @@ using UnityEngine.UI;
 using DG.Tweening;
 using BraviDex;
 using UnityEngine.EventSystems;
-using DorveRo;
 namespace LEVEL17 {
     /// <summary>
     /// Draggable shape. Releasing it over a collider named "Goal" snaps it there, and it counts as

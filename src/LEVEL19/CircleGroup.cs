@@ -1,6 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
 using System.Linq;
+using BraviDex;
 namespace LEVEL19 {
     /// <summary>
     /// Reads raw mouse input for level 19. A chain must follow 1, 2, 3, 1 and so on through

@@ -131,11 +131,6 @@ namespace LEVEL21
 
             if (this.blind != null)
             {
-                if (this.blind.IsDone)
-                {
-                    return;
-                }
-
                 // Held over the switch or on a touch area raises the curtain; held elsewhere
                 // lowers it; released stops it.
                 if (this.isPushed)
