@@ -14,5 +14,23 @@ namespace Tests
             Do("tap Box3", "tap Box7");
             AssertCleared(12);
         }
+
+        [Fact]
+        public void Level13SpreadTwoFingersUntilTheBarSpansTheBoard()
+        {
+            Level(13);
+            Do("down 0 0 -40", "down 1 0 40", "move 0 0 -100", "move 1 0 100", "up 0", "up 1");
+            AssertNotCleared(13);
+            Do("down 0 0 -40", "down 1 0 40", "move 0 0 -250", "move 1 0 250", "move 0 0 -450", "move 1 0 450", "up 0", "up 1");
+            AssertCleared(13);
+        }
+
+        [Fact]
+        public void Level14DragTheIconAsideAndPressTheLevelsRestart()
+        {
+            Level(14);
+            Do("drag Icon 0 300", "tap LevelRestartButton");
+            AssertCleared(14);
+        }
     }
 }
