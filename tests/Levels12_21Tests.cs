@@ -32,5 +32,25 @@ namespace Tests
             Do("drag Icon 0 300", "tap LevelRestartButton");
             AssertCleared(14);
         }
+
+        [Fact]
+        public void Level15TraceTheDottedPathFromTheRoot()
+        {
+            Level(15);
+            Do("down 0 Cell00", "move 0 Cell01", "up 0");
+            AssertNotCleared(15);
+            Do("down 0 Cell00", "move 0 Cell10", "move 0 Cell20", "move 0 Cell21", "move 0 Cell11", "move 0 Cell12", "up 0");
+            AssertCleared(15);
+        }
+
+        [Fact]
+        public void Level16TurnBothWheelsToTheCode()
+        {
+            Level(16);
+            Do("down 0 -120 0", "move 0 -120 20", "move 0 -120 320", "up 0", "down 0 120 0", "move 0 120 20", "move 0 120 220", "up 0");
+            AssertNotCleared(16);
+            Do("down 0 120 0", "move 0 120 -20", "move 0 120 -120", "up 0");
+            AssertCleared(16);
+        }
     }
 }

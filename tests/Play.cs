@@ -14,7 +14,7 @@ namespace Tests
     /// </summary>
     public static class Play
     {
-        static readonly string prefs = Path.Combine(Path.GetTempPath(), "game-tests-prefs.txt");
+        static readonly string prefs = Path.Combine(Path.GetTempPath(), "game-tests-prefs-" + Environment.ProcessId + ".txt");
         static StringWriter output;
 
         public static string Output => output.ToString();
