@@ -52,5 +52,25 @@ namespace Tests
             Do("down 0 120 0", "move 0 120 -20", "move 0 120 -120", "up 0");
             AssertCleared(16);
         }
+
+        [Fact]
+        public void Level17DragEachShapeOntoTheGoalOfItsSize()
+        {
+            Level(17);
+            Do("drag ShapeA -200 200", "drag ShapeB 0 200", "drag ShapeC 200 200");
+            AssertNotCleared(17);
+            Do("drag ShapeA 0 200", "drag ShapeB 200 200", "drag ShapeC -200 200");
+            AssertCleared(17);
+        }
+
+        [Fact]
+        public void Level18TapTheShapesFromSmallestToLargest()
+        {
+            Level(18);
+            Do("tap ShapeA", "tap ShapeB", "tap ShapeC", "tap ShapeD");
+            AssertNotCleared(18);
+            Do("tap ShapeB", "tap ShapeD", "tap ShapeA", "tap ShapeC");
+            AssertCleared(18);
+        }
     }
 }
