@@ -72,5 +72,16 @@ namespace Tests
             Do("tap ShapeB", "tap ShapeD", "tap ShapeA", "tap ShapeC");
             AssertCleared(18);
         }
+
+        [Fact]
+        public void Level19ChainEveryCircleCountingOneTwoThree()
+        {
+            Level(19);
+            Do("down 0 -180 -180", "move 0 0 0", "up 0");
+            AssertNotCleared(19);
+            Do("down 0 0 0", "move 0 180 180", "move 0 180 0", "move 0 180 -180", "move 0 0 -180",
+                "move 0 -180 0", "move 0 -180 180", "move 0 0 180", "up 0");
+            AssertCleared(19);
+        }
     }
 }
