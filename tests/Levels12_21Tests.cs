@@ -1,3 +1,5 @@
+using System;
+using System.Collections.Generic;
 using Xunit;
 using static Tests.Play;
 
@@ -82,6 +84,33 @@ namespace Tests
             Do("down 0 0 0", "move 0 180 180", "move 0 180 0", "move 0 180 -180", "move 0 0 -180",
                 "move 0 -180 0", "move 0 -180 180", "move 0 0 180", "up 0");
             AssertCleared(19);
+        }
+
+        /// <summary>Finger 0 moves round the clock centre at 150 px from one hand angle to another (degrees
+        /// from 12 o'clock, counter-clockwise positive) in steps of at most 10 degrees.</summary>
+        static string[] Turn(int from, int to)
+        {
+            var moves = new List<string>();
+            for (int a = from; a != to; moves.Add(FormattableString.Invariant(
+                $"move 0 {-150 * Math.Sin(a * Math.PI / 180):0.00} {150 * Math.Cos(a * Math.PI / 180):0.00}")))
+                a = Math.Abs(to - a) < 10 ? to : a + Math.Sign(to - a) * 10;
+            return moves.ToArray();
+        }
+
+        [Fact]
+        public void Level20TurnTheMinuteHandToFivePastSeven()
+        {
+            Level(20);
+            Do("down 0 0 150");
+            Do(Turn(0, -90));
+            Do("up 0");
+            AssertNotCleared(20);
+            // Each pass of 9 o'clock drops that 10 degree step (GameConfig.GetAngleOffset), five here,
+            // so the hands turn 1767 degrees back from 12:00 in all: 7:05 and a half.
+            Do("down 0 150 0");
+            Do(Turn(-90, 1817));
+            Do("up 0");
+            AssertCleared(20);
         }
     }
 }
