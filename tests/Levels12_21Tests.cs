@@ -112,5 +112,18 @@ namespace Tests
             Do("up 0");
             AssertCleared(20);
         }
+
+        [Fact]
+        public void Level21HoldTheMovingCircleUntilTheCurtainIsDown()
+        {
+            Level(21);
+            Do("down 0 LeftArea", "wait 2", "up 0");
+            AssertNotCleared(21);
+            Do("down 0 Circle", "wait 6", "up 0");
+            AssertCleared(21);
+            UnityEngine.Vector2 stopped = Find<UnityEngine.RectTransform>("Circle").anchoredPosition;
+            Do("wait 1");
+            Assert.Equal(stopped, Find<UnityEngine.RectTransform>("Circle").anchoredPosition);
+        }
     }
 }
