@@ -115,8 +115,12 @@ namespace Host
                 {
                     var corners = new Vector3[4];
                     rt.GetWorldCorners(corners);
-                    float x0 = Math.Min(corners[0].x, corners[2].x), x1 = Math.Max(corners[0].x, corners[2].x);
-                    float y0 = Math.Min(corners[0].y, corners[2].y), y1 = Math.Max(corners[0].y, corners[2].y);
+                    float x0 = float.MaxValue, x1 = float.MinValue, y0 = float.MaxValue, y1 = float.MinValue;
+                    foreach (Vector3 c in corners)
+                    {
+                        x0 = Math.Min(x0, c.x); x1 = Math.Max(x1, c.x);
+                        y0 = Math.Min(y0, c.y); y1 = Math.Max(y1, c.y);
+                    }
                     text.AppendFormat(CultureInfo.InvariantCulture, " [{0:0},{1:0} {2:0}x{3:0}]", (x0 + x1) / 2f, (y0 + y1) / 2f, x1 - x0, y1 - y0);
                     float angle = rt.eulerAngles.z;
                     if (angle > 0.5f && angle < 359.5f) text.AppendFormat(CultureInfo.InvariantCulture, " rot {0:0}", angle);

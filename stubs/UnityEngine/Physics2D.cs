@@ -13,7 +13,14 @@ namespace UnityEngine
 
     public sealed class Rigidbody2D : Component
     {
-        public RigidbodyType2D bodyType = RigidbodyType2D.Dynamic;
+        RigidbodyType2D type = RigidbodyType2D.Dynamic;
+
+        /// <summary>A static body stops, as in Unity.</summary>
+        public RigidbodyType2D bodyType
+        {
+            get => type;
+            set { type = value; if (value == RigidbodyType2D.Static) { velocity = Vector2.zero; angularVelocity = 0f; } }
+        }
         public float gravityScale = 1f;
         public float mass = 1f;
         public Vector2 velocity;
