@@ -14,8 +14,11 @@ namespace Host
     /// </summary>
     public static class Program
     {
+        /// <summary>`--language Korean` plays as on a device set to that language.</summary>
         public static void Main(string[] args)
         {
+            int at = Array.IndexOf(args, "--language");
+            if (at >= 0 && at + 1 < args.Length) Application.systemLanguage = Enum.Parse<SystemLanguage>(args[at + 1], true);
             Boot();
             string line;
             while ((line = Console.ReadLine()) != null)
