@@ -111,6 +111,8 @@ namespace Tests
             Do(Turn(-90, 1817));
             Do("up 0");
             AssertCleared(20);
+            Do("wait 1");
+            Assert.Contains("[Ads] interstitial", Output);
         }
 
         [Fact]
