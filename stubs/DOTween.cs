@@ -55,9 +55,6 @@ namespace DG.Tweening
             if (complete) { if (!started) { started = true; Startup(); } Apply(1f); killed = true; onComplete?.Invoke(); }
             killed = true;
         }
-
-        public bool IsActive() => !killed;
-        public bool IsPlaying() => !killed;
     }
 
     public class Tweener : Tween
@@ -77,19 +74,7 @@ namespace DG.Tweening
 
         public Sequence Append(Tween t) { Add(duration, t); return this; }
 
-        public Sequence Join(Tween t) { Add(items.Count > 0 ? items[items.Count - 1].Key : 0f, t); return this; }
-
         public Sequence Insert(float atPosition, Tween t) { Add(atPosition, t); return this; }
-
-        public Sequence AppendInterval(float interval) { duration += interval; return this; }
-
-        public Sequence AppendCallback(TweenCallback callback)
-        {
-            var t = new Tweener { apply = _ => { } };
-            t.onComplete = callback;
-            Add(duration, t);
-            return this;
-        }
 
         void Add(float at, Tween t)
         {
@@ -184,7 +169,6 @@ namespace DG.Tweening
         public static T SetEase<T>(this T t, Ease ease) where T : Tween { t.ease = ease; return t; }
         public static T SetDelay<T>(this T t, float delay) where T : Tween { t.delay = delay; return t; }
         public static T OnComplete<T>(this T t, TweenCallback action) where T : Tween { t.onComplete = action; return t; }
-        public static T SetTarget<T>(this T t, object target) where T : Tween { t.target = target; return t; }
     }
 
     public static class ShortcutExtensions
@@ -205,9 +189,6 @@ namespace DG.Tweening
 
         public static Tweener DOMove(this Transform target, Vector3 endValue, float duration, bool snapping = false) =>
             Vector(target, duration, () => target.position, v => target.position = v, endValue);
-
-        public static Tweener DOLocalMove(this Transform target, Vector3 endValue, float duration, bool snapping = false) =>
-            Vector(target, duration, () => target.localPosition, v => target.localPosition = v, endValue);
 
         public static Tweener DOScale(this Transform target, Vector3 endValue, float duration) =>
             Vector(target, duration, () => target.localScale, v => target.localScale = v, endValue);

@@ -26,14 +26,12 @@ namespace UnityEngine.EventSystems
     {
         public bool used { get; private set; }
         public void Use() { used = true; }
-        public GameObject selectedObject { get; set; }
     }
 
     public struct RaycastResult
     {
         public GameObject gameObject;
         public Vector3 worldPosition;
-        public bool isValid => gameObject != null;
     }
 
     public class PointerEventData : BaseEventData

@@ -46,8 +46,6 @@ namespace UnityEngine
             else Engine.pendingDestroy.Add(obj);
         }
 
-        public static void DestroyImmediate(Object obj) { if (!IsNull(obj)) Engine.DestroyNow(obj); }
-
         public static void DontDestroyOnLoad(Object target)
         {
             GameObject go = target as GameObject ?? (target as Component)?.gameObject;
@@ -68,14 +66,6 @@ namespace UnityEngine
             copy.transform.SetParent(parent, false);
             copy.SetActive(source.activeSelf);
             return map[original];
-        }
-
-        public static T FindObjectOfType<T>() where T : Object
-        {
-            foreach (GameObject root in Engine.roots.ToArray())
-                foreach (Component c in root.GetComponentsInChildren<Component>())
-                    if (c is T t) return t;
-            return null;
         }
     }
 
@@ -225,19 +215,12 @@ namespace UnityEngine
 
         public void Invoke(string methodName, float time)
         {
-            Engine.invokes.Add(new Engine.Invocation { target = this, method = methodName, time = Engine.time + Math.Max(time, 0f), repeat = -1f });
-        }
-
-        public void InvokeRepeating(string methodName, float time, float repeatRate)
-        {
-            Engine.invokes.Add(new Engine.Invocation { target = this, method = methodName, time = Engine.time + Math.Max(time, 0f), repeat = repeatRate });
+            Engine.invokes.Add(new Engine.Invocation { target = this, method = methodName, time = Engine.time + Math.Max(time, 0f) });
         }
 
         public void CancelInvoke() { Engine.invokes.RemoveAll(i => i.target == (object)this); }
 
         public void CancelInvoke(string methodName) { Engine.invokes.RemoveAll(i => i.target == (object)this && i.method == methodName); }
-
-        public bool IsInvoking(string methodName) => Engine.invokes.Exists(i => i.target == (object)this && i.method == methodName);
 
         public Coroutine StartCoroutine(IEnumerator routine)
         {
@@ -246,12 +229,6 @@ namespace UnityEngine
             Engine.StepCoroutine(co);
             return co;
         }
-
-        public void StopCoroutine(Coroutine routine) { if (routine != null) routine.done = true; }
-
-        public void StopAllCoroutines() { foreach (Coroutine co in Engine.coroutines) if (co.owner == this) co.done = true; }
-
-        public static void print(object message) { Debug.Log(message); }
     }
 
     [AttributeUsage(AttributeTargets.Field)]
@@ -259,15 +236,6 @@ namespace UnityEngine
 
     [AttributeUsage(AttributeTargets.Field, AllowMultiple = true)]
     public sealed class HeaderAttribute : Attribute { public HeaderAttribute(string header) { } }
-
-    [AttributeUsage(AttributeTargets.Field)]
-    public sealed class TooltipAttribute : Attribute { public TooltipAttribute(string tooltip) { } }
-
-    [AttributeUsage(AttributeTargets.Field)]
-    public sealed class RangeAttribute : Attribute { public RangeAttribute(float min, float max) { } }
-
-    [AttributeUsage(AttributeTargets.Field)]
-    public sealed class SpaceAttribute : Attribute { public SpaceAttribute(float height = 8f) { } }
 
     public sealed class Coroutine
     {

@@ -28,12 +28,6 @@ namespace UnityEngine
         public bool simulated = true;
         [NonSerialized] internal Vector2 force;
 
-        public bool isKinematic
-        {
-            get => bodyType == RigidbodyType2D.Kinematic;
-            set => bodyType = value ? RigidbodyType2D.Kinematic : RigidbodyType2D.Dynamic;
-        }
-
         public Vector2 position
         {
             get => (Vector2)transform.position / Physics2D.PixelsPerUnit;
@@ -46,8 +40,6 @@ namespace UnityEngine
             if (mode == ForceMode2D.Impulse) velocity += f / mass;
             else force += f;
         }
-
-        public void MovePosition(Vector2 p) { position = p; }
 
         internal void Step(float dt)
         {
@@ -123,7 +115,6 @@ namespace UnityEngine
         public Vector2 point { get; internal set; }
         public float distance => 0f;
         public Transform transform => collider != null ? collider.transform : null;
-        public Rigidbody2D rigidbody => collider != null ? collider.attachedRigidbody : null;
 
         public static implicit operator bool(RaycastHit2D hit) => hit.collider != null;
     }
@@ -158,12 +149,6 @@ namespace UnityEngine
         {
             RaycastHit2D[] hits = RaycastAll(origin, direction, distance);
             return hits.Length > 0 ? hits[0] : default(RaycastHit2D);
-        }
-
-        public static Collider2D OverlapPoint(Vector2 point)
-        {
-            RaycastHit2D hit = Raycast(point, Vector2.zero);
-            return hit.collider;
         }
 
         internal static void Simulate(float dt)

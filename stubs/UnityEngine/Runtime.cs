@@ -12,7 +12,6 @@ namespace UnityEngine
     public static class Time
     {
         public static float deltaTime => Engine.FrameTime;
-        public static float unscaledDeltaTime => Engine.FrameTime;
         public static float time => Engine.time;
         public static int frameCount => Engine.frameCount;
     }
@@ -20,7 +19,6 @@ namespace UnityEngine
     public static class Debug
     {
         public static void Log(object message) { Console.WriteLine(message); }
-        public static void LogWarning(object message) { Console.WriteLine("Warning: " + message); }
         public static void LogError(object message) { Console.WriteLine("Error: " + message); }
         public static void LogException(Exception e) { Console.WriteLine("Exception: " + e); }
         public static void DrawRay(Vector3 start, Vector3 dir, Color color, float duration) { }
@@ -34,7 +32,6 @@ namespace UnityEngine
         public Vector2 position { get; internal set; }
         public Vector2 deltaPosition { get; internal set; }
         public TouchPhase phase { get; internal set; }
-        public int tapCount => 1;
     }
 
     public static class Input
@@ -51,7 +48,6 @@ namespace UnityEngine
         static readonly List<Touch> touches = new List<Touch>();
 
         public static bool touchSupported => true;
-        public static bool multiTouchEnabled { get; set; } = true;
         public static int touchCount => touches.Count;
         public static Touch GetTouch(int index) => touches[index];
 
@@ -123,8 +119,6 @@ namespace UnityEngine
         public static SystemLanguage systemLanguage { get; set; } = SystemLanguage.English;
 
         public static void OpenURL(string url) { Console.WriteLine("[OpenURL] " + url); }
-
-        public static void Quit() { Console.WriteLine("[Quit]"); }
     }
 
     public static class PlayerPrefs
@@ -158,14 +152,6 @@ namespace UnityEngine
 
         public static void SetInt(string key, int value) { Values[key] = value.ToString(CultureInfo.InvariantCulture); Save(); }
 
-        public static string GetString(string key, string defaultValue = "") => Values.TryGetValue(key, out string v) ? v : defaultValue;
-
-        public static void SetString(string key, string value) { Values[key] = value; Save(); }
-
-        public static bool HasKey(string key) => Values.ContainsKey(key);
-
-        public static void DeleteKey(string key) { Values.Remove(key); Save(); }
-
         public static void DeleteAll() { Values.Clear(); Save(); }
 
         public static void Save()
@@ -189,16 +175,11 @@ namespace UnityEngine
         }
 
         public Vector3 ScreenToWorldPoint(Vector3 position) => position;
-        public Vector3 WorldToScreenPoint(Vector3 position) => position;
     }
-
-    public enum RenderMode { ScreenSpaceOverlay, ScreenSpaceCamera, WorldSpace }
 
     public sealed class Canvas : Behaviour
     {
         public Camera worldCamera;
-        public RenderMode renderMode = RenderMode.ScreenSpaceCamera;
-        public int sortingOrder;
     }
 
     public static class Screen
@@ -224,8 +205,6 @@ namespace UnityEngine
     {
         public AudioClip clip;
         public bool loop;
-        public bool mute;
-        public float volume = 1f;
         public bool isPlaying { get; private set; }
 
         public void Play() { isPlaying = true; Console.WriteLine("[Audio] play " + (clip ? clip.name : "nothing") + (loop ? " (loop)" : "")); }
@@ -238,7 +217,6 @@ namespace UnityEngine
     public class AsyncOperation
     {
         public bool isDone { get; internal set; }
-        public bool allowSceneActivation { get; set; } = true;
     }
 }
 
@@ -254,8 +232,6 @@ namespace UnityEngine.SceneManagement
             Engine.RequestScene(sceneName);
             return new AsyncOperation();
         }
-
-        public static void LoadScene(string sceneName) { Engine.RequestScene(sceneName); }
     }
 }
 

@@ -43,7 +43,6 @@ namespace UnityEngine.Events
 
         public void AddListener(UnityAction call) { (listeners ??= new List<UnityAction>()).Add(call); }
         public void RemoveListener(UnityAction call) { listeners?.Remove(call); }
-        public void RemoveAllListeners() { listeners?.Clear(); }
 
         public void Invoke()
         {
@@ -95,19 +94,15 @@ namespace UnityEngine.UI
     public class Image : MaskableGraphic
     {
         public enum Type { Simple, Sliced, Tiled, Filled }
-        public enum FillMethod { Horizontal, Vertical, Radial90, Radial180, Radial360 }
 
         public Sprite sprite;
         public Type type = Type.Simple;
-        public FillMethod fillMethod = FillMethod.Radial360;
         public float fillAmount = 1f;
-        public bool preserveAspect;
     }
 
     public class Text : MaskableGraphic
     {
         public string text = "";
-        public int fontSize = 14;
     }
 
     public class Selectable : UIBehaviour, IPointerDownHandler, IPointerUpHandler, IPointerEnterHandler, IPointerExitHandler
