@@ -62,9 +62,13 @@ namespace Tests
         public void Level67LineDropsTheBallThenTheCoverGoesOnTheBasket()
         {
             Level(67);
-            Do("drag RightLine 100 250", "wait 2", "drag 0 -100 300 -100");
+            Do("drag RightLine 100 250", "wait 3");
+            Vector3 ball = Find<RectTransform>("Ball").position;
+            Assert.InRange(ball.x, 130f, 230f);
+            Assert.InRange(ball.y, -350f, -250f);
+            Do("drag 0 -100 300 -100");
             AssertNotCleared(67);
-            Do("drag 0 -100 160 -100");
+            Do("drag 0 -100 120 -100");
             AssertCleared(67);
         }
 

@@ -27,12 +27,12 @@ namespace Tests
         }
 
         [Fact]
-        public void Level74OneShapeInTheBasketDoesNotClearBothTogetherDo()
+        public void Level74OneShapeDroppedInTheBasketDoesNotClearBothDo()
         {
             Level(74);
-            Do("down 0 Ball", "move 0 -100 0", "move 0 -40 -250");
+            Do("drag Ball 0 -200");
             AssertNotCleared(74);
-            Do("down 1 Box", "move 1 100 0", "move 1 40 -250", "up 0", "up 1");
+            Do("drag Box 0 -200");
             AssertCleared(74);
         }
 

@@ -1,8 +1,10 @@
 // Stand-in for Unity's 2D physics (the engine is not in this repository): box, circle and polygon colliders
 // in world space, Physics2D.Raycast/RaycastAll as a point query (every caller casts with a zero direction),
 // OnTriggerEnter2D/Exit2D when a trigger pair starts or stops overlapping (one of them on a non-static
-// Rigidbody2D, as in Unity), and Rigidbody2D moving a dynamic body by its velocity, forces and gravity, with
-// no collision response. One physics unit is 100 screen pixels (a camera canvas at scale 0.01).
+// Rigidbody2D, as in Unity), and Rigidbody2D moving a dynamic body by its velocity, forces and gravity. The only
+// collision response: a dynamic body's solid (non-trigger) colliders stop against solid colliders that have no
+// dynamic body of their own, and its velocity along that axis becomes zero (no bounce, friction, spin or
+// body-against-body contact). One physics unit is 100 screen pixels (a camera canvas at scale 0.01).
 using System;
 using System.Collections.Generic;
 
@@ -46,7 +48,9 @@ namespace UnityEngine
             if (bodyType != RigidbodyType2D.Dynamic || !simulated) { force = Vector2.zero; return; }
             velocity += (Physics2D.gravity * gravityScale + force / mass) * dt;
             force = Vector2.zero;
-            transform.position += (Vector3)(velocity * Physics2D.PixelsPerUnit * dt);
+            Vector2 move = velocity * Physics2D.PixelsPerUnit * dt;
+            if (!Physics2D.MoveAgainstSolids(this, new Vector2(move.x, 0f))) velocity.x = 0f;
+            if (!Physics2D.MoveAgainstSolids(this, new Vector2(0f, move.y))) velocity.y = 0f;
             if (angularVelocity != 0f) transform.rotation = Quaternion.Euler(0f, 0f, angularVelocity * dt) * transform.rotation;
         }
     }
@@ -172,6 +176,34 @@ namespace UnityEngine
                 if (!now.Contains(pair) && pair.Item1 && pair.Item2) Send(pair, "OnTriggerExit2D");
             touching.Clear();
             touching.UnionWith(now);
+        }
+
+        /// <summary>Moves a body by delta (pixels) in steps of at most a pixel, stopping before its solid colliders would
+        /// touch a solid collider with no dynamic body (ones they touch already don't hold it); false when stopped.</summary>
+        internal static bool MoveAgainstSolids(Rigidbody2D body, Vector2 delta)
+        {
+            var own = new List<Collider2D>();
+            var solids = new List<Collider2D>();
+            foreach (Collider2D c in ActiveColliders())
+            {
+                if (c.isTrigger) continue;
+                Rigidbody2D r = c.attachedRigidbody;
+                if (r == body) own.Add(c);
+                else if (r == null || r.bodyType != RigidbodyType2D.Dynamic) solids.Add(c);
+            }
+            solids.RemoveAll(s => own.Exists(o => Overlap(o, s)));
+            Vector3 start = body.transform.position;
+            int steps = solids.Count == 0 || own.Count == 0 ? 1 : Math.Max(1, (int)Math.Ceiling(delta.magnitude));
+            for (int i = 1; i <= steps; i++)
+            {
+                body.transform.position = start + (Vector3)(delta * ((float)i / steps));
+                if (solids.Exists(s => own.Exists(o => Overlap(o, s))))
+                {
+                    body.transform.position = start + (Vector3)(delta * ((float)(i - 1) / steps));
+                    return false;
+                }
+            }
+            return true;
         }
 
         static bool Moves(Collider2D a, Collider2D b)
