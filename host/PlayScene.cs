@@ -79,7 +79,9 @@ namespace Host
             LevelSelect levelSelect = MainScene.LevelPicker(rect, 0f, -400f);
             var levelClear = rect.gameObject.AddComponent<LevelClear>();
             Ui.Button("ClearStartButton", lockerRect, Width / 2f, -100f, 240f, 90f, levelClear, "StartGame");
-            Button exit = Ui.Button("ClearExitButton", rect, 300f, 580f, 80f, 80f, controller, "ExitToMainMenu");
+            // Under the screen's top edge, as a top-anchored button: LevelClear hides it at y = its height, above the screen.
+            RectTransform top = Ui.Rect("ClearTop", rect, 0f, Height / 2f, Width, 0f);
+            Button exit = Ui.Button("ClearExitButton", top, 300f, -60f, 80f, 80f, controller, "ExitToMainMenu");
             Ui.Set(levelClear, "guideWidth", guideWidth, "guideHeight", guideHeight, "background", background, "clearMark", mark,
                 "clearText", clearText, "levelSelect", levelSelect, "lockerGroup", locker, "exitButton", exit.transform, "blind", blind);
             return levelClear;
@@ -90,7 +92,9 @@ namespace Host
             RectTransform rect = Ui.Rect("Options", canvas, 0f, 0f, Width, Height);
             rect.gameObject.SetActive(false);
             Image background = Ui.Image("OptionBackground", rect, 0f, 0f, Width, Height, new Color(0f, 0f, 0f, 0f));
-            RectTransform contents = Ui.Rect("OptionContents", rect, 0f, 0f, 600f, 900f);
+            // Under the screen's bottom edge, as a bottom-anchored panel: Options hides it one height below, off screen.
+            RectTransform bottom = Ui.Rect("OptionBottom", rect, 0f, -Height / 2f, Width, 0f);
+            RectTransform contents = Ui.Rect("OptionContents", bottom, 0f, Height / 2f, 600f, 900f);
             Ui.Image("OptionPlate", contents, 0f, 0f, 600f, 900f, GameConfig.BlankColor_0);
             var options = Ui.Add<Options>(rect, "guideWidth", guideWidth, "guideHeight", guideHeight, "background", background, "contents", contents);
             SwitchButtonGroup music = Switch("MusicSwitch", contents, 300f, options, "ToggleMusic");

@@ -35,6 +35,8 @@ namespace Tests
             AssertNotCleared(4);
             Do("tap LeafA", "tap LeafE", "tap LeafB", "tap LeafF", "tap LeafC", "tap LeafD");
             AssertCleared(4);
+            Vector2 cover = Find<RectTransform>("Blind").sizeDelta;
+            Assert.True(cover.x >= 720f && cover.y >= 1280f);
         }
 
         [Fact]

@@ -19,7 +19,7 @@ namespace Tests
         {
             OpenOptions();
             Assert.Equal(200f / 255f, Find<Image>("OptionBackground").color.a, 2);
-            Assert.Equal(0f, Find<RectTransform>("OptionContents").anchoredPosition.y, 1);
+            Assert.Equal(0f, Find<RectTransform>("OptionContents").position.y, 1);
             Assert.Equal(50f, Find<RectTransform>("MusicSwitchToken").anchoredPosition.x, 1);
             Do("tap OptionCloseButton", "wait 0.4");
             Assert.True(Active("Options"));

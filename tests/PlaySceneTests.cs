@@ -51,7 +51,7 @@ namespace Tests
         }
 
         [Fact]
-        public void ClearOverlayStartLoadsTheSelectedLevelAndExitGoesToTheMenu()
+        public void ClearOverlayStartLoadsTheSelectedLevelAndExitGoesToTheMenuOnlyOnceShown()
         {
             Level(1);
             TapSquareSixTimes();
@@ -60,7 +60,9 @@ namespace Tests
             Do("wait 4");
             Assert.Equal("1", Find<Text>("HudLevel").text);
             TapSquareSixTimes();
-            Do("wait 6", "tap ClearExitButton", "wait 3");
+            Do("wait 1.3", "tap 300 80", "wait 3");
+            Assert.Equal("PlayScene", Engine.ActiveScene);
+            Do("wait 2", "tap ClearExitButton", "wait 3");
             Assert.Equal("MainScene", Engine.ActiveScene);
         }
 

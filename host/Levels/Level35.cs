@@ -10,7 +10,6 @@ namespace Host.Levels
         {
             RectTransform root = Ui.Root("LEVEL35");
             root.gameObject.AddComponent<Canvas>();
-            // Drawn first: spun down to scale 0, it still takes touches over the whole screen.
             var dragBox = Ui.Add<LEVEL35.DragBox>(Ui.Image("DragBox", root, 0f, -400f, 100f, 100f, GameConfig.ColorRed));
             var left = Flap(root, "FlapLeft", LEVEL35.DIRTYPE.LEFT, -150f, 0f, 100f, 200f);
             var right = Flap(root, "FlapRight", LEVEL35.DIRTYPE.RIGHT, 150f, 0f, 100f, 200f);

@@ -20,7 +20,7 @@ namespace Host.Levels
                 Ui.Add<LEVEL4.Leaf>(leaf, "Index", index[i]);
             }
             var leafGroup = Ui.Add<LEVEL4.LeafGroup>(group);
-            var blind = Ui.Add<LEVEL4.Blind>(Ui.Image("Blind", root, 0f, 0f, 50f, 50f, GameConfig.ColorRed, false));
+            var blind = Ui.Add<LEVEL4.Blind>(Ui.Image("Blind", root, 0f, 0f, 100f, 100f, GameConfig.ColorRed, false));
             var solve = Ui.Add<LEVEL4.SolveData>(root, "leafGroup", leafGroup, "blind", blind);
             Ui.Add<LEVEL4.MainLogic>(root, "solveData", solve, "PatternIndex", 4);
             return root.gameObject;
