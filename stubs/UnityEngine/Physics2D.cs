@@ -48,9 +48,7 @@ namespace UnityEngine
             if (bodyType != RigidbodyType2D.Dynamic || !simulated) { force = Vector2.zero; return; }
             velocity += (Physics2D.gravity * gravityScale + force / mass) * dt;
             force = Vector2.zero;
-            Vector2 move = velocity * Physics2D.PixelsPerUnit * dt;
-            if (!Physics2D.MoveAgainstSolids(this, new Vector2(move.x, 0f))) velocity.x = 0f;
-            if (!Physics2D.MoveAgainstSolids(this, new Vector2(0f, move.y))) velocity.y = 0f;
+            Physics2D.MoveAgainstSolids(this, velocity * Physics2D.PixelsPerUnit * dt);
             if (angularVelocity != 0f) transform.rotation = Quaternion.Euler(0f, 0f, angularVelocity * dt) * transform.rotation;
         }
     }
@@ -178,9 +176,10 @@ namespace UnityEngine
             touching.UnionWith(now);
         }
 
-        /// <summary>Moves a body by delta (pixels) in steps of at most a pixel, stopping before its solid colliders would
-        /// touch a solid collider with no dynamic body (ones they touch already don't hold it); false when stopped.</summary>
-        internal static bool MoveAgainstSolids(Rigidbody2D body, Vector2 delta)
+        /// <summary>Moves a body by delta (pixels), one axis at a time in steps of at most a pixel, stopping before its solid
+        /// colliders would touch a solid collider with no dynamic body (ones they touch already don't hold it); a stopped
+        /// axis loses its velocity.</summary>
+        internal static void MoveAgainstSolids(Rigidbody2D body, Vector2 delta)
         {
             var own = new List<Collider2D>();
             var solids = new List<Collider2D>();
@@ -191,15 +190,22 @@ namespace UnityEngine
                 if (r == body) own.Add(c);
                 else if (r == null || r.bodyType != RigidbodyType2D.Dynamic) solids.Add(c);
             }
-            solids.RemoveAll(s => own.Exists(o => Overlap(o, s)));
-            Vector3 start = body.transform.position;
-            int steps = solids.Count == 0 || own.Count == 0 ? 1 : Math.Max(1, (int)Math.Ceiling(delta.magnitude));
+            if (!Slide(body.transform, own, solids, new Vector2(delta.x, 0f))) body.velocity.x = 0f;
+            if (!Slide(body.transform, own, solids, new Vector2(0f, delta.y))) body.velocity.y = 0f;
+        }
+
+        /// <summary>One axis of MoveAgainstSolids; false when stopped.</summary>
+        static bool Slide(Transform moved, List<Collider2D> own, List<Collider2D> solids, Vector2 delta)
+        {
+            List<Collider2D> holding = solids.FindAll(s => !own.Exists(o => Overlap(o, s)));
+            Vector3 start = moved.position;
+            int steps = holding.Count == 0 || own.Count == 0 ? 1 : Math.Max(1, (int)Math.Ceiling(delta.magnitude));
             for (int i = 1; i <= steps; i++)
             {
-                body.transform.position = start + (Vector3)(delta * ((float)i / steps));
-                if (solids.Exists(s => own.Exists(o => Overlap(o, s))))
+                moved.position = start + (Vector3)(delta * ((float)i / steps));
+                if (holding.Exists(s => own.Exists(o => Overlap(o, s))))
                 {
-                    body.transform.position = start + (Vector3)(delta * ((float)(i - 1) / steps));
+                    moved.position = start + (Vector3)(delta * ((float)(i - 1) / steps));
                     return false;
                 }
             }
