@@ -68,12 +68,14 @@ public class BottomGroup : MonoBehaviour {
 		}
 
 		if (infoButton != null) {
+			infoButton.DOKill ();
 			infoButton.DOAnchorPos (hideButtonPos, 0.8f).SetEase (Ease.InBack);
 		}
 
 		if (leaderboardButton != null) {
 			Vector2 pos = leaderboardButton.anchoredPosition;
 			pos.y = hideButtonPos.y;
+			leaderboardButton.DOKill ();
 			leaderboardButton.DOAnchorPos (pos, 0.8f).SetDelay (0.1f).SetEase (Ease.InBack);
 		}
 	}

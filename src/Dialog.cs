@@ -108,12 +108,12 @@ public class Dialog : MonoBehaviour
 
         UpdateButtonGroup(type);
         ShowWindow();
-
+        CancelInvoke("HideWindowAuto");
 
         if(type == DIALOGTYPE.SPINNER)
         {
             // A spinner has no buttons, so it closes itself after 10 seconds with no callback.
-            // HideWindow cancels this timer.
+            // HideWindow and the next ShowDialog cancel this timer.
             Invoke("HideWindowAuto", 10.0f);
         }
 
@@ -285,7 +285,7 @@ public class Dialog : MonoBehaviour
             background.DOKill();
             // Deactivation and the callback wait for this 0.5 s background tween. With no
             // background assigned, neither happens.
-            background.DOFade(0.5f, 0.5f).OnComplete(() => { HideWindowDone(callback); });
+            background.DOFade(0f, 0.5f).OnComplete(() => { HideWindowDone(callback); });
         }
     }
 

@@ -48,7 +48,8 @@ public class HintPanel : MonoBehaviour
             var sequence = DOTween.Sequence()
                 .Append(hintText.DOFade(0f, 0.1f)
                 .OnComplete(() => UpdateHintText(message)))
-                .Append(hintText.DOFade(1f, 0.2f));
+                .Append(hintText.DOFade(1f, 0.2f))
+                .SetTarget(hintText);
         }
     }
 

@@ -45,9 +45,8 @@ public class TransitionBlind : MonoBehaviour
 
         Invoke("ProcessShowBlind", delay);
 
-        // Callbacks are added and never removed, so every earlier callback runs again on each
-        // later show.
-        ShowDoneCallback += donecallback;
+        // Each show replaces the callback, so an earlier one never runs again on a later show.
+        ShowDoneCallback = donecallback;
     }
 
     void ProcessShowBlind()

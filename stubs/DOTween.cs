@@ -1,6 +1,6 @@
 // Replacement for DOTween (DG.Tweening; not in this repository and not on NuGet): real tweens advanced by
 // the engine stand-in's frames. The DO... shortcuts the game calls, SetEase (DOTween's default is OutQuad),
-// SetDelay, OnComplete, DOKill and sequences. A tween takes its start value when it starts (after its delay,
+// SetDelay, OnComplete, SetTarget, DOKill and sequences. A tween takes its start value when it starts (after its delay,
 // or when its sequence reaches it).
 using System;
 using System.Collections.Generic;
@@ -169,6 +169,7 @@ namespace DG.Tweening
         public static T SetEase<T>(this T t, Ease ease) where T : Tween { t.ease = ease; return t; }
         public static T SetDelay<T>(this T t, float delay) where T : Tween { t.delay = delay; return t; }
         public static T OnComplete<T>(this T t, TweenCallback action) where T : Tween { t.onComplete = action; return t; }
+        public static T SetTarget<T>(this T t, object target) where T : Tween { t.target = target; return t; }
     }
 
     public static class ShortcutExtensions

@@ -131,7 +131,7 @@ namespace Tests
         static Dialog PlayDialog() => Find<Transform>("PlayCanvas").GetComponentInChildren<Dialog>(true);
 
         [Fact]
-        public void SpinnerClosesItselfAfterTenSeconds()
+        public void SpinnerClosesItselfAfterTenSecondsUnlessADialogReplacesIt()
         {
             Level(1);
             PlayDialog().ShowDialog(DIALOGTYPE.SPINNER, "wait");
@@ -139,6 +139,11 @@ namespace Tests
             Assert.True(Active("Dialog"));
             Do("wait 1.2");
             Assert.False(Active("Dialog"));
+            PlayDialog().ShowDialog(DIALOGTYPE.SPINNER, "wait");
+            Do("wait 5");
+            PlayDialog().ShowDialog(DIALOGTYPE.OK, "done");
+            Do("wait 6");
+            Assert.True(Active("OkGroup"));
         }
     }
 }
