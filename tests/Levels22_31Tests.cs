@@ -117,5 +117,15 @@ namespace Tests
             Do("drag Wheel3 200 -280");
             AssertCleared(31);
         }
+
+        [Fact]
+        public void Level31WheelNudgedDuringTheFlashLeavesTheBackgroundAsItWas()
+        {
+            Level(31);
+            Do("drag Wheel1 -200 -40", "drag Wheel2 0 180", "drag Wheel3 200 -40", "drag Wheel3 200 -280", "wait 0.3",
+                "drag 200 -200 200 -190");
+            AssertCleared(31);
+            Assert.Equal(GameConfig.BlankColor, (UnityEngine.Color32)Find<UnityEngine.UI.Image>("LevelBackground").color);
+        }
     }
 }

@@ -22,6 +22,7 @@ namespace LEVEL31
         private Pattern[] patternList;
 
         private MainLogic levelData;
+        private bool isSuccess;
 
         public void Initialize(MainLogic logic)
         {
@@ -39,13 +40,14 @@ namespace LEVEL31
         }
 
         /// <summary>
-        /// Called after a pattern changes; the clear sequence starts only once every pattern
-        /// reports done.
+        /// Called after a pattern changes; the clear sequence starts once, when every pattern
+        /// first reports done.
         /// </summary>
         public void CheckClear()
         {
-            if (IsClearLevel())
+            if (!isSuccess && IsClearLevel())
             {
+                isSuccess = true;
                 SuccessEvent();
             }
         }
@@ -67,8 +69,6 @@ namespace LEVEL31
                 pattern.Success();
             }
 
-            // The sound plays on every successful check, so repeated calls after clearing replay
-            // it.
             PlaySceneController.Instance.ClearSound();
         }
 
