@@ -67,6 +67,15 @@ namespace Tests
         }
 
         [Fact]
+        public void Level35_AFlapMovedBeforeItsPairIsHeldFollowsOnlyLaterMotion()
+        {
+            Level(35);
+            Do("drag DragBox TargetBox", "wait 3", "down 0 FlapLeft", "move 0 -100 0", "down 1 FlapRight", "move 0 -95 0");
+            Assert.Equal(-145f, Find<RectTransform>("FlapLeft").anchoredPosition.x, 0.01f);
+            Assert.Equal(145f, Find<RectTransform>("FlapRight").anchoredPosition.x, 0.01f);
+        }
+
+        [Fact]
         public void Level36_ArrowTilesKeepTheCoverOnTheGrid()
         {
             Level(36);

@@ -36,7 +36,7 @@ namespace LEVEL35
                 rect.DOScale(Vector2.zero, 1.0f);
                 // Three full turns (1080 degrees) over one second while scaling to zero; only this
                 // tween reports completion.
-                rect.DORotateQuaternion(Quaternion.Euler(0, 0, 360 * 3), 1.0f).OnComplete(CollapseDone);
+                rect.DORotate(new Vector3(0, 0, 360 * 3), 1.0f, RotateMode.FastBeyond360).OnComplete(CollapseDone);
             }
         }
 

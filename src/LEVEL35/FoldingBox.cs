@@ -233,7 +233,11 @@ namespace LEVEL35
 
         public void Drag(PointerEventData eventData)
         {
-            // Checks permission before using prevTouchPos, which is still refreshed at the end.
+            // prevTouchPos is refreshed before the permission checks, so a refused step is not
+            // applied later by the next allowed one.
+            Vector2 offset = (Vector2)Camera.main.ScreenToWorldPoint(eventData.position) - prevTouchPos;
+            prevTouchPos = (Vector2)Camera.main.ScreenToWorldPoint(eventData.position);
+
             if (!IsReady)
                 return;
             
@@ -247,8 +251,6 @@ namespace LEVEL35
                     if (!solveData.IsAllowVerticalFolding())
                         return;
                 
-                Vector2 offset = (Vector2)Camera.main.ScreenToWorldPoint(eventData.position) - prevTouchPos;
-
                 // Only the left and up panels drive their pairs, so the same finger motion is not
                 // applied twice per frame.
                 if (boxDir == DIRTYPE.LEFT)
@@ -257,8 +259,6 @@ namespace LEVEL35
                 if (boxDir == DIRTYPE.UP)
                     solveData.UpdateVerticalFolding(new Vector2(0, offset.y));
             }
-
-            prevTouchPos = (Vector2)Camera.main.ScreenToWorldPoint(eventData.position);
         }
     }
 }
