@@ -103,13 +103,15 @@ namespace LEVEL41
         }
 
         /// <summary>
-        /// On success every triangle turns blue and the clear is reported once by MainLogic's
-        /// guard.
+        /// On success every triangle turns blue and the step moves past 3, so later releases do
+        /// not report it again.
         /// </summary>
         public void CheckSuccessStep3()
         {
             if(true == IsSuccessStep3())
             {
+                CurrentStep = 4;
+
                 if (null != triangle_ld)
                 {
                     triangle_ld.Success();
