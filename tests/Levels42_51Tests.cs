@@ -56,6 +56,19 @@ namespace Tests
         }
 
         [Fact]
+        public void Level44_APieTurnedAwayAfterItsUprightReleaseIsNotDone()
+        {
+            Level(44);
+            Do(Arc(0, 0f, 200f, 50f, 90f, 0f));
+            Do(Arc(0, 0f, 200f, 50f, 0f, 90f));
+            Do(Arc(0, 200f, 0f, 50f, 0f, 160f));
+            Do(Arc(0, 0f, -200f, 50f, 0f, 90f));
+            Do(Arc(0, -200f, 0f, 50f, 0f, -135f));
+            AssertNotCleared(44);
+            Assert.False(Active("CompleteBlind"));
+        }
+
+        [Fact]
         public void Level45_TapAPathThroughOneTwoThree()
         {
             Level(45);

@@ -5,7 +5,7 @@ using BraviDex;
 namespace LEVEL44
 {
     /// <summary>
-    /// A pie piece the player rotates by dragging; it counts as done once released close to
+    /// A pie piece the player rotates by dragging; it counts as done while last released close to
     /// upright.
     /// </summary>
     public class Pie : MonoBehaviour, IPointerDownHandler, IPointerUpHandler, IDragHandler
@@ -39,14 +39,13 @@ namespace LEVEL44
             if(rect != null)
             {
                 float angle = rect.localEulerAngles.z;
+                IsDone = false;
 
                 // localEulerAngles.z runs from 0 to 360, so being close to upright means below 10
                 // or above 350, for example 355 snaps to 0.
                 if(angle < 10 || angle > 350)
                 {
                     angle = 0;
-                    // IsDone is never set back to false, so a piece stays counted as done even if
-                    // it is dragged away afterwards.
                     IsDone = true;
                 }
 

@@ -64,12 +64,11 @@ namespace LEVEL44
         }
 
         /// <summary>
-        /// This runs after every release, so reaching success a second time shows the blind again
-        /// and repeats the clear sound.
+        /// This runs after every release; once the blind is shown, success is not reported again.
         /// </summary>
         public void CheckSuccessPies()
         {
-            if(IsAllPieDone())
+            if(!IsGrowBlind() && IsAllPieDone())
             {
                 if(completeBlind)
                 {
