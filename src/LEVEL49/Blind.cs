@@ -61,9 +61,9 @@ namespace LEVEL49
             if (rect != null)
             {
                 rect.DOKill();
-                // The duration is based on the distance still left to the target, not on the
-                // distance back to the original size.
-                float calmDuration = 2f * (targetSize.x - rect.sizeDelta.x) / targetSize.x;    // add Calm Adjust
+                // The duration is based on the distance back to the original size: a blind grown
+                // halfway shrinks in about one second.
+                float calmDuration = 2f * (rect.sizeDelta.x - originSize.x) / targetSize.x;    // add Calm Adjust
                 rect.DOSizeDelta(originSize, calmDuration);
             }
         }
