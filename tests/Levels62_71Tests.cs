@@ -35,6 +35,16 @@ namespace Tests
         }
 
         [Fact]
+        public void Level64ShapeTakenOffTheEmptyDotAndDroppedAsideClears()
+        {
+            Level(64);
+            Do("drag ShapeA -200 100", "drag ShapeC 0 100", "drag ShapeB 200 100");
+            AssertNotCleared(64);
+            Do("drag ShapeC 0 -100");
+            AssertCleared(64);
+        }
+
+        [Fact]
         public void Level65HoldTheBallInTheGoalUntilItFillsTheScreen()
         {
             Level(65);

@@ -6,7 +6,7 @@ namespace Host.Levels
 {
     /// <summary>
     /// LEVEL64's prefab: three dots in a row (the outer two must hold a shape, the middle one stay
-    /// empty) and two shapes below them to drag onto the dots.
+    /// empty) and three shapes below them to drag onto the dots.
     /// </summary>
     public static class Level64
     {
@@ -23,6 +23,7 @@ namespace Host.Levels
             var shapeGroup = shapes.gameObject.AddComponent<ShapeGroup>();
             Ui.Add<Shape>(Ui.Image("ShapeA", shapes, -150f, 0f, 120f, 120f, GameConfig.BaseColor));
             Ui.Add<Shape>(Ui.Image("ShapeB", shapes, 150f, 0f, 120f, 120f, GameConfig.BaseColor));
+            Ui.Add<Shape>(Ui.Image("ShapeC", shapes, 0f, 0f, 120f, 120f, GameConfig.BaseColor));
             var solve = Ui.Add<SolveData>(root, "shapeGroup", shapeGroup, "dotGroup", dotGroup);
             Ui.Add<MainLogic>(root, "solveData", solve, "PatternIndex", 64);
             return root.gameObject;

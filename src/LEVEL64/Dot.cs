@@ -33,7 +33,8 @@ namespace LEVEL64
 
         /// <summary>
         /// Every attach goes through the group check, so the last correct placement triggers the
-        /// clear. Detaching in Shape.OnPointerDown sets AttachedShape directly and skips the check.
+        /// clear. Detaching in Shape.OnPointerDown sets AttachedShape directly and skips the check;
+        /// Shape.OnPointerUp runs it here if the shape lands on no dot.
         /// </summary>
         public void UpdateAttachedShape(Shape shape)
         {

@@ -16,6 +16,7 @@ namespace LEVEL64
         private RectTransform rect;
         private Image[] imageList;
         private Vector2 prevTouchPos;
+        private Dot leftDot;
         
         public Dot AttachedDot { get; set; }
 
@@ -95,6 +96,7 @@ namespace LEVEL64
         {
             // Picking a shape up frees its dot right away, so another shape can take it during the
             // drag.
+            leftDot = AttachedDot;
             if (AttachedDot != null)
             {
                 AttachedDot.AttachedShape = null;
@@ -109,6 +111,10 @@ namespace LEVEL64
         public void OnPointerUp(PointerEventData eventData)
         {
             SnapToDot();
+            // A shape taken off a dot and dropped on no free dot changes the placement too, so the
+            // clear is checked through the dot it left (re-setting that dot's current shape).
+            if (AttachedDot == null && leftDot != null)
+                leftDot.UpdateAttachedShape(leftDot.AttachedShape);
         }
         public void OnDrag(PointerEventData eventData)
         {
