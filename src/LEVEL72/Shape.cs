@@ -32,7 +32,8 @@ namespace LEVEL72
         }
 
         /// <summary>
-        /// Moves in world units; IsStatic freezes the shape after the level is solved.
+        /// Moves in world units; IsStatic freezes the shape after the level is solved (touches on it
+        /// are then ignored too).
         /// </summary>
         public void UpdatePos(Vector2 offset)
         {
@@ -123,6 +124,8 @@ namespace LEVEL72
 
         public void OnPointerDown(PointerEventData eventData)
         {
+            if (IsStatic) return;
+
             // Picking a shape up frees its slot and drops its success until it is snapped again.
             if(CurrentSnap != null)
             {
@@ -138,6 +141,8 @@ namespace LEVEL72
 
         public void OnPointerUp(PointerEventData eventData)
         {
+            if (IsStatic) return;
+
             CheckSnap();
         }
 
