@@ -57,16 +57,16 @@ namespace LEVEL63 {
             Vector3 targetanchor = rect.anchoredPosition;
             
             if(pushbutton.TargetDir == MOVEDIR.RIGHT) {
-                targetanchor.x = rect.sizeDelta.x * 1.5f * -1.0f;
+                targetanchor.x += rect.sizeDelta.x * 1.5f * -1.0f;
             }
             if(pushbutton.TargetDir == MOVEDIR.LEFT) {
-                targetanchor.x = rect.sizeDelta.x * 1.5f;
+                targetanchor.x += rect.sizeDelta.x * 1.5f;
             }
             if(pushbutton.TargetDir == MOVEDIR.UP) {
-                targetanchor.y = rect.sizeDelta.y * 1.5f * -1.0f;
+                targetanchor.y += rect.sizeDelta.y * 1.5f * -1.0f;
             }
             if(pushbutton.TargetDir == MOVEDIR.DOWN) {
-                targetanchor.y = rect.sizeDelta.y * 1.5f;
+                targetanchor.y += rect.sizeDelta.y * 1.5f;
             }
 
             rect.anchoredPosition = targetanchor;
