@@ -13,15 +13,18 @@ namespace LEVEL74
 		SolveData solveData;
 
 		List<Shape> shapeList;
+		List<Collider2D> colliderList;
 
 		public void Initialize(SolveData solve) {
 			this.solveData = solve;
 			this.shapeList = new List<Shape>();
+			this.colliderList = new List<Collider2D>();
 		}
 
 		private void OnTriggerEnter2D(Collider2D other) {
 			Shape shape = other.GetComponent<Shape>();
 			if( shape == null ) { return; }
+			colliderList.Add( other );
 
 			// One shape can fire several enter events, for example from several colliders. This
 			// line makes sure each shape is counted only once.
@@ -40,6 +43,9 @@ namespace LEVEL74
 			if( shape == null ) { return; }
 
 			if( ! shapeList.Contains( shape ) ) { return; }
+			// A shape with another of its colliders still inside has not left.
+			colliderList.Remove( other );
+			if( colliderList.Exists( c => c.GetComponent<Shape>() == shape ) ) { return; }
 
 			// A shape that leaves no longer counts, so all shapes must be inside together.
 			shapeList.Remove( shape );
