@@ -23,6 +23,8 @@ namespace LEVEL75
 		}
 
 		public void CheckClear() {
+			// Two turns in flight both finish here; only the first to find the board joined clears it.
+			if( IsDone ) { return; }
 			// Runs after each rotation finishes, so the flags are checked in their settled state.
 			if( IsTileConnected() ) {
 				IsDone = true;

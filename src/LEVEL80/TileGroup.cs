@@ -25,6 +25,12 @@ namespace LEVEL80
 
         public void CheckClear()
         {
+            // Two turns in flight both finish here; only the first to find the grid joined clears it.
+            if(IsDone)
+            {
+                return;
+            }
+
             // CheckClear runs after every finished turn, so clearing happens on the turn that
             // completes the grid.
             if(IsTileConnected())
