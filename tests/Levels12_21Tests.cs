@@ -121,7 +121,12 @@ namespace Tests
             Level(21);
             Do("down 0 LeftArea", "wait 2", "up 0");
             AssertNotCleared(21);
-            Do("down 0 Circle", "wait 6", "up 0");
+            // Held, the circle slows to 0.3 of its 300 px a second, and the curtain comes down in 7 s.
+            Do("down 0 Circle");
+            float x = Find<UnityEngine.RectTransform>("Circle").anchoredPosition.x;
+            Do("wait 0.2");
+            Assert.InRange(Find<UnityEngine.RectTransform>("Circle").anchoredPosition.x - x, -25f, 25f);
+            Do("wait 6.8", "up 0");
             AssertCleared(21);
             UnityEngine.Vector2 stopped = Find<UnityEngine.RectTransform>("Circle").anchoredPosition;
             Do("wait 1");

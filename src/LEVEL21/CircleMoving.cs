@@ -76,9 +76,9 @@ namespace LEVEL21
         {
             if (this.isPushed)
             {
-                // Dividing by the rate speeds up movement while held: 300 / 0.3 gives 1000 units
-                // per second.
-                this.currentMoveSpeed = this.moveSpeed / this.dropSpeedRate;
+                // Multiplying by the rate slows movement while held: 300 * 0.3 gives 90 units per
+                // second.
+                this.currentMoveSpeed = this.moveSpeed * this.dropSpeedRate;
             }
             else
             {
