@@ -66,14 +66,14 @@ namespace LEVEL6
         
         public void OnPointerDown(PointerEventData eventData)
         {
-            // The click plays only when both bars are already held, so the second finger is the
-            // one that sounds.
+            IsSelected = true;
+            
+            // The click plays only when both bars are held, so the second finger is the one that
+            // sounds.
             if (solveData && solveData.IsAllSelected())
             {
                 AudioManager.Instance.PlaySound(AudioManager.Instance.clickClip);
             }
-            
-            IsSelected = true;
         }
         
         public void OnPointerUp(PointerEventData eventData)
