@@ -25,11 +25,11 @@ namespace LEVEL11
         }
 
         /// <summary>
-        /// Called after every finished turn; IsDone then locks further clicks.
+        /// Called after every finished turn; IsDone then locks further clicks and checks.
         /// </summary>
         public void CheckClear()
         {
-            if (IsTileConnected())
+            if (IsDone == false && IsTileConnected())
             {
                 IsDone = true;
 
