@@ -145,6 +145,9 @@ namespace LEVEL13
 
                 if (rect.anchoredPosition.x >= limitRight.x)
                     rect.anchoredPosition = limitRight;
+
+                // The needed width changes with the position, so IsDone is checked again.
+                UpdateSize(0);
             }
         }
 
