@@ -63,6 +63,8 @@ namespace LEVEL15
 
             if (image != null)
             {
+                // Kills a running grey fade so it cannot override the blue.
+                image.DOKill();
                 image.color = ColorController.Instance.COLOR_BLUE;
             }
             AudioManager.Instance.PlaySound(AudioManager.Instance.clickClip);
