@@ -25,6 +25,7 @@ namespace LEVEL16
         private Pattern[] patternList;
 
         private MainLogic levelData;
+        private bool isDone;
 
         public void Initialize(MainLogic logic)
         {
@@ -43,8 +44,10 @@ namespace LEVEL16
 
         public void CheckClear()
         {
-            if (IsClearLevel() == true)
+            // The success runs once; later reports of a done pattern are ignored.
+            if (isDone == false && IsClearLevel() == true)
             {
+                isDone = true;
                 SuccessEvent();
             }
         }

@@ -22,6 +22,7 @@ namespace LEVEL9
 
 
         private MainLogic levelData;
+        private bool isDone;
 
         public void Initialize(MainLogic logic)
         {
@@ -39,12 +40,14 @@ namespace LEVEL9
         }
 
         /// <summary>
-        /// Clears only when every pattern is done; an empty pattern list counts as cleared.
+        /// Clears only when every pattern is done, and only once; an empty pattern list counts as
+        /// cleared.
         /// </summary>
         public void CheckClear()
         {
-            if (IsClearLevel())
+            if (isDone == false && IsClearLevel())
             {
+                isDone = true;
                 SuccessEvent();
             }
         }
