@@ -26,10 +26,10 @@ namespace LEVEL18 {
             }
         }
         public void ResetShape() {
-            // Snaps straight back to blue with no tween. Any running select tween is not killed
-            // here.
+            // Snaps straight back to blue with no tween, once any running select tween is killed.
             IsSelected = false;
             if (image != null) {
+                image.DOKill();
                 image.color = ColorController.Instance.COLOR_BLUE;
             }
         }
