@@ -139,7 +139,11 @@ namespace LEVEL24
                 IsDone = false;
 
                 if (image != null)
+                {
+                    // Kills the placing flash so it cannot turn the piece red again.
+                    image.DOKill(false);
                     image.color = ColorController.Instance.COLOR_BLUE;
+                }
             }
 
             // Draws the dragged piece above its siblings.
