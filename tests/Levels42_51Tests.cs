@@ -125,6 +125,9 @@ namespace Tests
             Do("drag MoveMask 0 200", "drag 0 240 60 60", "wait 1", "drag RightBox -50 -200");
             AssertNotCleared(51);
             Do("drag 0 240 0 60", "wait 1", "drag RightBox -50 -200");
+            int solved = Output.Length;
+            Do("drag RightBox -30 -180");
+            Assert.DoesNotContain("levelClearClip", Output.Substring(solved));
             AssertCleared(51);
         }
     }

@@ -69,10 +69,11 @@ namespace LEVEL51
                             UpdateSnapPos(posoffset, bottomrect.sizeDelta);
                         }
 
+                        // The seated half takes no more input, so Success runs once.
+                        IsSliced = false;
+
                         if (dragBoxGroup != null)
                         {
-                            // Success fires on any release over Trigger_Bottom, including repeats,
-                            // since nothing here blocks a second call.
                             dragBoxGroup.Success();
                         }
 
