@@ -87,6 +87,16 @@ namespace Tests
         }
 
         [Fact]
+        public void Level59BoxesAlignJustShortOfAFullTurn()
+        {
+            Level(59);
+            // The big box ends at 357 degrees and the small one at 358: both snap to 0.
+            Do("down 1 SmallBox", "drag 160 0 103 -123", "up 1", "drag 160 0 136 85");
+            Do("down 0 -320 0", "down 1 320 0", "move 0 -50 0", "move 1 50 0", "up 0", "up 1");
+            AssertCleared(59);
+        }
+
+        [Fact]
         public void Level60BothBoxesHeldUntilTheBlindsClose()
         {
             Level(60);
