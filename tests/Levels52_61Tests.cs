@@ -29,9 +29,14 @@ namespace Tests
         public void Level54RingsTurnedToAnAcceptedAngle()
         {
             Level(54);
-            Do("drag -220 80 -163 57", "drag -57 57 57 57", "drag 220 80 277 57");
+            // The left ring is seated upright, then turned away again.
+            Do("drag -220 80 -140 0", "drag -220 80 -163 57", "drag -57 57 57 57", "drag 220 80 277 57");
             AssertNotCleared(54);
-            Do("drag -220 80 -163 57");
+            Assert.DoesNotContain("levelClearClip", Output);
+            Do("drag -220 80 -277 57");
+            int cleared = Output.Length;
+            Do("tap Ring2");
+            Assert.DoesNotContain("levelClearClip", Output.Substring(cleared));
             AssertCleared(54);
         }
 

@@ -50,6 +50,7 @@ namespace LEVEL54
             {
                 // localEulerAngles.z is already in 0..360, so Abs makes no difference here.
                 float angle = Mathf.Abs(rect.localEulerAngles.z);
+                IsDone = false;
 
                 // A 10 degree window either side of each accepted angle, e.g. 355 snaps to 0.
                 if (angle < 10 || angle > 350)

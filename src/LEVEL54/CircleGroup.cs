@@ -26,7 +26,7 @@ namespace LEVEL54
         
         public void CheckClear()
         {
-            if (IsClear())
+            if (!IsCleared && IsClear())
             {
                 IsCleared = true;
                 foreach (Circle circle in circleList)
