@@ -80,6 +80,8 @@ namespace LEVEL55
         
         public void Success()
         {
+            // Static squares were never initialised, so their image is fetched here.
+            image = GetComponent<Image>();
             if (image != null)
             {
                 image.color = ColorController.Instance.COLOR_YELLOW;
