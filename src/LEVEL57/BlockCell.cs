@@ -8,12 +8,14 @@ namespace LEVEL57
     public class BlockCell : MonoBehaviour
     {
         private RectTransform rect;
+        private Vector3 originPos;
 
         public GridCell TargetGrid { get; set; }
 
         public void Initialize(BlockGroup group)
         {
             rect = GetComponent<RectTransform>();
+            originPos = transform.localPosition;
         }
 
         public GridCell PlaceGridCell()
@@ -51,6 +53,14 @@ namespace LEVEL57
             {
                 TargetGrid.IsUsing = false;
                 TargetGrid = null;
+            }
+        }
+
+        public void ResetPos()
+        {
+            if (rect != null)
+            {
+                rect.localPosition = originPos;
             }
         }
 

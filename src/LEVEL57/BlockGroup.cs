@@ -93,6 +93,12 @@ namespace LEVEL57
                 rect.position = originPos;
             }
 
+            // The cells go back to their places in the piece, undoing the shift of a snap.
+            foreach (BlockCell item in blockList)
+            {
+                item.ResetPos();
+            }
+
             ResetState();
         }
 
