@@ -29,9 +29,14 @@ namespace Tests
         public void Level54RingsTurnedToAnAcceptedAngle()
         {
             Level(54);
-            Do("drag -220 80 -163 57", "drag -57 57 57 57", "drag 220 80 277 57");
+            // The left ring is seated upright, then turned away again.
+            Do("drag -220 80 -140 0", "drag -220 80 -163 57", "drag -57 57 57 57", "drag 220 80 277 57");
             AssertNotCleared(54);
-            Do("drag -220 80 -163 57");
+            Assert.DoesNotContain("levelClearClip", Output);
+            Do("drag -220 80 -277 57");
+            int cleared = Output.Length;
+            Do("tap Ring2");
+            Assert.DoesNotContain("levelClearClip", Output.Substring(cleared));
             AssertCleared(54);
         }
 
@@ -82,6 +87,16 @@ namespace Tests
             Do("drag 160 0 139 80", "down 0 -320 0", "down 1 320 0", "move 0 -50 0", "move 1 50 0", "up 0", "up 1");
             AssertNotCleared(59);
             Do("down 1 SmallBox", "drag 160 0 113 113", "up 1");
+            Do("down 0 -320 0", "down 1 320 0", "move 0 -50 0", "move 1 50 0", "up 0", "up 1");
+            AssertCleared(59);
+        }
+
+        [Fact]
+        public void Level59BoxesAlignJustShortOfAFullTurn()
+        {
+            Level(59);
+            // The big box ends at 357 degrees and the small one at 358: both snap to 0.
+            Do("down 1 SmallBox", "drag 160 0 103 -123", "up 1", "drag 160 0 136 85");
             Do("down 0 -320 0", "down 1 320 0", "move 0 -50 0", "move 1 50 0", "up 0", "up 1");
             AssertCleared(59);
         }
