@@ -45,7 +45,7 @@ public class HintPanel : MonoBehaviour
             // Kills any running fades, so quick paging never leaves two sequences fighting over
             // the alpha.
             hintText.DOKill();
-            var sequence = DOTween.Sequence()
+            DOTween.Sequence()
                 .Append(hintText.DOFade(0f, 0.1f)
                 .OnComplete(() => UpdateHintText(message)))
                 .Append(hintText.DOFade(1f, 0.2f))
@@ -60,12 +60,12 @@ public class HintPanel : MonoBehaviour
             
             // Any language other than "Korean" falls back to English. With no hint loaded, this
             // returns an empty string.
-            var local = LOCALETYPE.ENGLISH;
+            var locale = LOCALETYPE.ENGLISH;
             if (Lean.Localization.LeanLocalization.CurrentLanguage.Equals("Korean"))
             {
-                local = LOCALETYPE.KOREAN;
+                locale = LOCALETYPE.KOREAN;
             }
-            return this.currentHint.GetMessage(index,local);
+            return this.currentHint.GetMessage(index,locale);
         }
 
         return string.Empty;
