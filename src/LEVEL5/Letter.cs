@@ -93,11 +93,11 @@ namespace LEVEL5
             if (rect != null)
             {
                 RaycastHit2D[] raycastHits = Physics2D.RaycastAll(rect.position, Vector2.zero);
-                foreach (RaycastHit2D col in raycastHits)
+                foreach (RaycastHit2D hit in raycastHits)
                 {
-                    if (col.collider && col.collider.name.Equals("AreaTrigger"))
+                    if (hit.collider && hit.collider.name.Equals("AreaTrigger"))
                     {
-                        col.collider.GetComponent<BlindArea>().AddLetter(this);
+                        hit.collider.GetComponent<BlindArea>().AddLetter(this);
                         break;
                     }
                 }
