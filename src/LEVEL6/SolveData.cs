@@ -46,16 +46,16 @@ namespace LEVEL6
             }
         }
         
-        public void UpdateBars(Vector2 size)
+        public void UpdateBars(Vector2 offset)
         {
             if (leftBar != null)
             {
-                leftBar.UpdateSize(size);
+                leftBar.UpdateSize(offset);
             }
             
             if (rightBar != null)
             {
-                rightBar.UpdateSize(size);
+                rightBar.UpdateSize(offset);
             }
         }
         
