@@ -42,12 +42,12 @@ namespace LEVEL7
                 var prev = prevTouchPos - centerPos;
                 var current = touchPos - centerPos;
     
-                var prevRad = Mathf.Atan2(prev.y, prev.x) * Mathf.Rad2Deg;
-                var currentRad = Mathf.Atan2(current.y, current.x) * Mathf.Rad2Deg;
+                var prevAngle = Mathf.Atan2(prev.y, prev.x) * Mathf.Rad2Deg;
+                var currentAngle = Mathf.Atan2(current.y, current.x) * Mathf.Rad2Deg;
     
                 // Atan2 wraps at ±180, so crossing that line gives a jump near 360; Euler makes
                 // that a near-full turn, nearly the same visually.
-                var offset = currentRad - prevRad;
+                var offset = currentAngle - prevAngle;
                 UpdateAngle(offset);
     
                 prevTouchPos = Input.mousePosition;
