@@ -19,7 +19,7 @@ namespace LEVEL9
 
         public void ShowBlind()
         {
-            if ((bool)rect && (bool)solveData)
+            if (rect && solveData)
             {
                 gameObject.SetActive(true);
 
@@ -32,7 +32,7 @@ namespace LEVEL9
 
         private void ShowBlindFinish()
         {
-            if ((bool)rect && (bool)solveData)
+            if (rect && solveData)
             {
                 Vector2 size = solveData.GetParentSize();
                 rect.DOSizeDelta(size, 1f).SetEase(Ease.OutQuad).OnComplete(ShowBlindDone);

@@ -128,7 +128,7 @@ namespace LEVEL9
 
             UpdateSnapPos(offset);
 
-            if ((bool)targetPattern && (bool)SnapNumber)
+            if (targetPattern && SnapNumber)
             {
                 targetPattern.UpdateNumber(SnapNumber.Number);
             }
@@ -136,7 +136,7 @@ namespace LEVEL9
 
         private Vector3 GetSnapOffset()
         {
-            if ((bool)snapPoint && (bool)SnapNumber)
+            if (snapPoint && SnapNumber)
             {
                 return snapPoint.position - SnapNumber.GetPosition();
             }
