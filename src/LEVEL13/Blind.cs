@@ -73,7 +73,7 @@ namespace LEVEL13
                     // With both buttons held, horizontal mouse motion is stretch, scaled by 3.
                     UpdateSize(deltaPos.x * 3);
                 }
-                prevTouchPos = (Vector2)Camera.main.ScreenToWorldPoint(Input.mousePosition);
+                prevTouchPos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
             }
             else if (Input.GetMouseButton(0))
             {
@@ -82,7 +82,7 @@ namespace LEVEL13
                     Vector2 deltaPos = (Vector2)Camera.main.ScreenToWorldPoint(Input.mousePosition) - prevTouchPos;
                     UpdateMove(deltaPos);
                 }
-                prevTouchPos = (Vector2)Camera.main.ScreenToWorldPoint(Input.mousePosition);
+                prevTouchPos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
             }
             else
             {
@@ -103,7 +103,7 @@ namespace LEVEL13
                     Vector2 deltaPos = (Vector2)Camera.main.ScreenToWorldPoint(touch.position) - prevTouchPos;
                     UpdateMove(deltaPos);
                 }
-                prevTouchPos = (Vector2)Camera.main.ScreenToWorldPoint(touch.position);
+                prevTouchPos = Camera.main.ScreenToWorldPoint(touch.position);
             }
             else if (Input.touchCount == 2)
             {
