@@ -138,7 +138,7 @@ namespace LEVEL17 {
             UpdatePos(posOffset);
             // The last pointer position is stored in world space, so each drag step moves by the
             // world delta.
-            prevTouchPos = (Vector2)Camera.main.ScreenToWorldPoint(eventData.position);
+            prevTouchPos = Camera.main.ScreenToWorldPoint(eventData.position);
         }
     }
 }
