@@ -27,8 +27,8 @@ namespace LEVEL25
 
             // Clamp range keeps the token fully inside the guide height, e.g. a height of 1000 and
             // a token 100 tall give anchored y from -450 to 450.
-            float gap = rect.rect.height;
-            limitMax = (screenheight - gap) / 2;
+            float tokenHeight = rect.rect.height;
+            limitMax = (screenheight - tokenHeight) / 2;
             limitMin = limitMax * -1;
 
             // Starts ignoring raycasts so drags fall through to the bar until SolveData enables
