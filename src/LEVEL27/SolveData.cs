@@ -186,9 +186,9 @@ namespace LEVEL27
         /// </summary>
         private bool IsClearLevel()
         {
-            foreach (NumberButton number in buttonList)
+            foreach (NumberButton button in buttonList)
             {
-                if (!number.IsTurnOn)
+                if (!button.IsTurnOn)
                 {
                     return false;
                 }
@@ -335,12 +335,12 @@ namespace LEVEL27
         }
 
         /// <summary>
-        /// Needs both 1 and 8 held together. The flag names do not match the numbers they check.
+        /// Needs both 1 and 8 held together.
         /// </summary>
         private bool IsValidLevel_10()
         {
-            bool isPrimeTwo = false;
-            bool isPrimeSeven = false;
+            bool isPrimeOne = false;
+            bool isPrimeEight = false;
 
             foreach (NumberButton button in buttonList)
             {
@@ -348,17 +348,17 @@ namespace LEVEL27
                 {
                     if (button.Number == 1)
                     {
-                        isPrimeTwo = true;
+                        isPrimeOne = true;
                     }
 
                     if (button.Number == 8)
                     {
-                        isPrimeSeven = true;
+                        isPrimeEight = true;
                     }
                 }
             }
 
-            return isPrimeTwo && isPrimeSeven;
+            return isPrimeOne && isPrimeEight;
         }
 
         /// <summary>
@@ -393,8 +393,8 @@ namespace LEVEL27
         /// </summary>
         private bool IsValidLevel_12()
         {
-            bool isPrimeTwo = false;
-            bool isPrimeSeven = false;
+            bool isPrimeThree = false;
+            bool isPrimeSix = false;
 
             foreach (NumberButton button in buttonList)
             {
@@ -402,17 +402,17 @@ namespace LEVEL27
                 {
                     if (button.Number == 3)
                     {
-                        isPrimeTwo = true;
+                        isPrimeThree = true;
                     }
 
                     if (button.Number == 6)
                     {
-                        isPrimeSeven = true;
+                        isPrimeSix = true;
                     }
                 }
             }
 
-            return isPrimeTwo && isPrimeSeven;
+            return isPrimeThree && isPrimeSix;
         }
 
         private void ProcessLevel_1()
