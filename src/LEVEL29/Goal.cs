@@ -70,37 +70,37 @@ namespace LEVEL29
         {
             if (stringList.Count == 2)
             {
-                var offCount = 0;
-                var onCount = 0;
+                var nCount = 0;
+                var oCount = 0;
 
                 foreach (var s in stringList)
                 {
                     if (s.Equals("O"))
-                        onCount++;
+                        oCount++;
 
                     if (s.Equals("N"))
-                        offCount++;
+                        nCount++;
                 }
 
-                if (offCount == 1 && onCount == 1)
+                if (nCount == 1 && oCount == 1)
                     return COMPLETETYPE.ON;
             }
 
             if (stringList.Count == 3)
             {
-                var offCount = 0;
-                var onCount = 0;
+                var fCount = 0;
+                var oCount = 0;
 
                 foreach (var s in stringList)
                 {
                     if (s.Equals("O"))
-                        onCount++;
+                        oCount++;
 
                     if (s.Equals("F"))
-                        offCount++;
+                        fCount++;
                 }
 
-                if (offCount == 2 && onCount == 1)
+                if (fCount == 2 && oCount == 1)
                     return COMPLETETYPE.OFF;
             }
 
