@@ -32,7 +32,7 @@ namespace LEVEL32
         {
             CurrentStep = step;
             // With limitStep 6, step 3 gives a target fill of 0.5.
-            TargetAmount = (float)CurrentStep / (float)limitStep;
+            TargetAmount = (float)CurrentStep / limitStep;
         }
 
         private void Update()

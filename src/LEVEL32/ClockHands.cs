@@ -63,7 +63,7 @@ namespace LEVEL32
                 // shutter.
                 if(prevHour == 10 && hour == 0)
                 {
-                    if (solveData && solveData.UpdateTopBlind((int)(12 / 2)))
+                    if (solveData && solveData.UpdateTopBlind(12 / 2))
                     {
                         isTopHourDone = true;
                         prevHour = 12;
@@ -87,7 +87,7 @@ namespace LEVEL32
                 // Wrapping from 0 back to 11 closes the last bottom step and clears the level.
                 if(prevHour == 0 && hour == 11)
                 {
-                    if (solveData && solveData.UpdateBottomBlind((int)(12 / 2)))
+                    if (solveData && solveData.UpdateBottomBlind(12 / 2))
                     {
                         solveData.ClearLevel();
                         prevHour = 0;

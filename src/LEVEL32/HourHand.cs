@@ -24,7 +24,7 @@ namespace LEVEL32
         /// <summary>
         /// Thirty degrees per hour.
         /// </summary>
-        private float hourPerDegrees = 360 / 12;
+        private float degreesPerHour = 360 / 12;
 
         public void Initialize(ClockHands clock)
         {
@@ -63,7 +63,7 @@ namespace LEVEL32
         private void UpdateCurrentHour(float angle)
         {
             // Angle 95 gives hour 3, since 95 / 30 truncates to 3.
-            currentHour = (int)System.Math.Truncate((double)(angle / hourPerDegrees));
+            currentHour = (int)System.Math.Truncate(angle / degreesPerHour);
 
             if (clockHands != null)
             {
@@ -85,12 +85,9 @@ namespace LEVEL32
         {
             if (clockHands != null)
             {
-                var fromPos = Input.mousePosition;
-                var toPos = prevTouchPos;
-
                 // Offset between this and the previous pointer position, measured around the
                 // hand's pivot.
-                var angleOffset = GameConfig.GetAngleOffset(fromPos, toPos, rect.position);
+                var angleOffset = GameConfig.GetAngleOffset(Input.mousePosition, prevTouchPos, rect.position);
                 UpdateAngle(angleOffset, true);
 
                 clockHands.UpdateMinuteHandAngle(angleOffset);

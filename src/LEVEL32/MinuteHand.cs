@@ -25,7 +25,7 @@ namespace LEVEL32
         /// <summary>
         /// Six degrees per minute.
         /// </summary>
-        private float minutePerDegrees = 360 / 60;
+        private float degreesPerMinute = 360 / 60;
 
         public void Initialize(ClockHands clock)
         {
@@ -61,7 +61,7 @@ namespace LEVEL32
         {
             // Angle 45 gives minute 7. The minute value is kept but does not feed the solve logic
             // here.
-            currentMinute = (int)System.Math.Truncate((double)(angle / minutePerDegrees));
+            currentMinute = (int)System.Math.Truncate(angle / degreesPerMinute);
             if(currentMinute < 1)
             {
                 currentMinute = 0;
@@ -83,10 +83,7 @@ namespace LEVEL32
         {
             if (clockHands != null)
             {
-                var fromPos = Input.mousePosition;
-                var toPos = prevTouchPos;
-
-                var angleOffset = GameConfig.GetAngleOffset(fromPos, toPos, rect.position);
+                var angleOffset = GameConfig.GetAngleOffset(Input.mousePosition, prevTouchPos, rect.position);
                 UpdateAngle(angleOffset, true);
 
                 // Only the hour hand reports hours, so shutters move solely through this call.
