@@ -123,8 +123,8 @@ namespace LEVEL36
         /// </summary>
         public AreaButton GetTargetButton(AreaButton current, MOVEDIR targetdir)
         {
-            Vector2 targetpos = GetTargetSlot(current, targetdir);
-            return GetButtonbySlot(targetpos);
+            Vector2 targetslot = GetTargetSlot(current, targetdir);
+            return GetButtonbySlot(targetslot);
         }
 
         public Vector2 GetParentSize()
