@@ -143,10 +143,10 @@ namespace LEVEL40
 
                 if (null != button)
                 {
-                    int index = (i + 1);
+                    int number = (i + 1);
 
-                    button.UpdateNumber(index);
-                    button.IsRootCircle = (index == 1) ? true : false;
+                    button.UpdateNumber(number);
+                    button.IsRootCircle = (number == 1) ? true : false;
                 }
             }
         }
