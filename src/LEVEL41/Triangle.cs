@@ -207,8 +207,8 @@ namespace LEVEL41
             }
 
             // Moves by the pointer delta since the last event, so the grab offset is kept.
-            Vector3 movePos = Camera.main.ScreenToWorldPoint(Input.mousePosition) - prevTouchPos;
-            UpdatePosition(movePos);
+            Vector3 offset = Camera.main.ScreenToWorldPoint(Input.mousePosition) - prevTouchPos;
+            UpdatePosition(offset);
 
             prevTouchPos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
         }
