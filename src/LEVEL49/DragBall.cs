@@ -102,9 +102,9 @@ namespace LEVEL49
                 // A zero-direction ray acts as a point test at the ball's centre, so the goal
                 // counts only when the centre lies inside a collider named exactly "Goal".
                 RaycastHit2D[] raycastHits = Physics2D.RaycastAll(rect.position, Vector2.zero);
-                foreach (RaycastHit2D col in raycastHits)
+                foreach (RaycastHit2D hit in raycastHits)
                 {
-                    if (col.collider.name.Equals("Goal"))
+                    if (hit.collider.name.Equals("Goal"))
                     {
                         return true;
                     }
