@@ -51,12 +51,12 @@ namespace LEVEL50
         {
             // A zero-direction ray only returns the collider lying under the square's centre
             // point.
-            var collider = Physics2D.Raycast(rect.position, Vector2.zero);
+            var hit = Physics2D.Raycast(rect.position, Vector2.zero);
             // Matching is done by GameObject name, so renaming the goal object in the scene stops
             // snapping.
-            if ((bool) collider.collider && collider.collider.name.Equals("GoalTrigger"))
+            if (hit.collider && hit.collider.name.Equals("GoalTrigger"))
             {
-                var goaltrigger = collider.collider.GetComponent<GoalTrigger>();
+                var goaltrigger = hit.collider.GetComponent<GoalTrigger>();
                 // With the single square, a square that is already snapped is never re-snapped,
                 // because IsPossibleSnap then requires SnappedTrigger to be null.
                 if (goaltrigger != null && solveData && solveData.IsPossibleSnap(this, goaltrigger))
