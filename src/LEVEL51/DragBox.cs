@@ -60,7 +60,7 @@ namespace LEVEL51
 
                 foreach (var ray in rays)
                 {
-                    if ((bool) ray.collider && ray.collider.name.Equals("Trigger_Bottom"))
+                    if (ray.collider && ray.collider.name.Equals("Trigger_Bottom"))
                     {
                         var bottomrect = ray.collider.GetComponent<RectTransform>();
                         if (bottomrect != null)

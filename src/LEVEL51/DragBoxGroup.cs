@@ -69,7 +69,7 @@ namespace LEVEL51
 
         private void CheckReadySplit()
         {
-            if ((bool) leftBox && (bool) rightBox)
+            if (leftBox && rightBox)
             {
                 // Only the left box's centre is tested; both halves are moved by the same offset
                 // to keep them side by side.
@@ -77,7 +77,7 @@ namespace LEVEL51
 
                 foreach (var ray in rays)
                 {
-                    if ((bool) ray.collider && ray.collider.name.Equals("Trigger_Top"))
+                    if (ray.collider && ray.collider.name.Equals("Trigger_Top"))
                     {
                         var toprect = ray.collider.GetComponent<RectTransform>();
                         if (toprect != null)
