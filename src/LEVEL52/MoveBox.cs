@@ -62,7 +62,7 @@ namespace LEVEL52
                 {
                     // Matching is done by name; the first collider called "GoalBox" under the
                     // centre wins.
-                    if ((bool) ray.collider && ray.collider.name.Equals("GoalBox"))
+                    if (ray.collider && ray.collider.name.Equals("GoalBox"))
                     {
                         var goalrect = ray.collider.GetComponent<RectTransform>();
                         if (goalrect != null)
