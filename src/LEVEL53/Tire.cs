@@ -42,10 +42,10 @@ namespace LEVEL53
         {
             if (rect != null)
             {
-                Vector3 targetPos = new Vector3(offset.x, offset.y, 0);
+                Vector3 posOffset = new Vector3(offset.x, offset.y, 0);
                 // Offset is in world units, taken from the difference of two ScreenToWorldPoint
                 // results.
-                rect.position += targetPos;
+                rect.position += posOffset;
             }
         }
 

@@ -43,8 +43,8 @@ namespace LEVEL53
         {
             if (rect != null)
             {
-                Vector3 targetPos = new Vector3(offset.x, offset.y, 0);
-                rect.position += targetPos;
+                Vector3 posOffset = new Vector3(offset.x, offset.y, 0);
+                rect.position += posOffset;
             }
         }
         
