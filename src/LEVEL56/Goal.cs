@@ -30,8 +30,8 @@ namespace LEVEL56
             // gives 56 / 10 = 5 in integer division, so left is 5 and right is 56 - 50 = 6.
             if (LevelController.Instance.SelectedLevel > 0)
             {
-                double val = LevelController.Instance.SelectedLevel / 10;
-                leftNumber = (int)System.Math.Truncate(val);
+                double tens = LevelController.Instance.SelectedLevel / 10;
+                leftNumber = (int)System.Math.Truncate(tens);
                 rightNumber = LevelController.Instance.SelectedLevel - (leftNumber * 10);
             }
         }
