@@ -172,9 +172,9 @@ namespace LEVEL58
                     continue;
 
                 // Snap colliders must be direct children of their Shape.
-                Transform temp = item.collider.transform.parent;
+                Transform parent = item.collider.transform.parent;
 
-                Shape otherShape = temp.GetComponent<Shape>();
+                Shape otherShape = parent.GetComponent<Shape>();
                 if (otherShape != null)
                 {
                     CollapseTop(otherShape);
@@ -213,9 +213,9 @@ namespace LEVEL58
                 if (!item.collider.name.Equals("Snap_Top"))
                     continue;
 
-                Transform temp = item.collider.transform.parent;
+                Transform parent = item.collider.transform.parent;
 
-                Shape otherShape = temp.GetComponent<Shape>();
+                Shape otherShape = parent.GetComponent<Shape>();
                 if (otherShape != null)
                 {
                     CollapseBottom(otherShape);
