@@ -33,7 +33,7 @@ namespace LEVEL60
             
             if (rect != null)
             {
-                var parent = solveData.GetParentSize();
+                var parentSize = solveData.GetParentSize();
                 
                 // The blind starts one full width off to its side and closes at half a width. With
                 // a width of 800, the left blind runs from -800 to -400.
@@ -41,13 +41,13 @@ namespace LEVEL60
                 
                 if (isLeft == true)
                 {
-                    targetPos.x = parent.x / 2f * -1f;
-                    originPos.x = parent.x * -1f;
+                    targetPos.x = parentSize.x / 2f * -1f;
+                    originPos.x = parentSize.x * -1f;
                 }
                 else
                 {
-                    targetPos.x = parent.x / 2f;
-                    originPos.x = parent.x;
+                    targetPos.x = parentSize.x / 2f;
+                    originPos.x = parentSize.x;
                 }
                 
                 rect.anchoredPosition = originPos;
