@@ -16,7 +16,7 @@ namespace LEVEL64
         private RectTransform rect;
         private Image[] imageList;
         private Vector2 prevTouchPos;
-        private Dot leftDot;
+        private Dot prevDot;
         
         public Dot AttachedDot { get; set; }
 
@@ -31,11 +31,11 @@ namespace LEVEL64
         /// Adds a world-space offset rather than setting a position, so the grab point keeps its
         /// distance from the pivot.
         /// </summary>
-        public void UpdatePos(Vector2 pos)
+        public void UpdatePos(Vector2 offset)
         {
             if (rect != null)
             {
-                Vector3 translation = new Vector3(pos.x, pos.y, 0f);
+                Vector3 translation = new Vector3(offset.x, offset.y, 0f);
                 rect.position += translation;
             }
         }
@@ -96,7 +96,7 @@ namespace LEVEL64
         {
             // Picking a shape up frees its dot right away, so another shape can take it during the
             // drag.
-            leftDot = AttachedDot;
+            prevDot = AttachedDot;
             if (AttachedDot != null)
             {
                 AttachedDot.AttachedShape = null;
@@ -113,8 +113,8 @@ namespace LEVEL64
             SnapToDot();
             // A shape taken off a dot and dropped on no free dot changes the placement too, so the
             // clear is checked through the dot it left (re-setting that dot's current shape).
-            if (AttachedDot == null && leftDot != null)
-                leftDot.UpdateAttachedShape(leftDot.AttachedShape);
+            if (AttachedDot == null && prevDot != null)
+                prevDot.UpdateAttachedShape(prevDot.AttachedShape);
         }
         public void OnDrag(PointerEventData eventData)
         {
