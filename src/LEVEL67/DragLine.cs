@@ -131,7 +131,7 @@ namespace LEVEL67
         public void OnPointerDown(PointerEventData eventData)
         {
             IsSelected = true;
-            prevTouchPos = (Vector2)Camera.main.ScreenToWorldPoint(eventData.position);
+            prevTouchPos = Camera.main.ScreenToWorldPoint(eventData.position);
             BraviDex.AudioManager.Instance.PlaySound(BraviDex.AudioManager.Instance.clickClip);
         }
 
@@ -167,7 +167,7 @@ namespace LEVEL67
                     solveData.UpdateLinePos(offsetPos);
                 }
             }           
-            prevTouchPos = (Vector2)Camera.main.ScreenToWorldPoint(eventData.position);
+            prevTouchPos = Camera.main.ScreenToWorldPoint(eventData.position);
         }
 
         #endregion

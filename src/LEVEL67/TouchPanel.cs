@@ -22,7 +22,7 @@ namespace LEVEL67
 
         public void OnPointerDown(PointerEventData eventData)
         {
-            prevTouchPos = (Vector2)Camera.main.ScreenToWorldPoint(eventData.position);
+            prevTouchPos = Camera.main.ScreenToWorldPoint(eventData.position);
             BraviDex.AudioManager.Instance.PlaySound(BraviDex.AudioManager.Instance.clickClip);
         }
 
@@ -43,7 +43,7 @@ namespace LEVEL67
             }
             // The previous position is updated even when solveData is missing, so the next offset
             // stays relative to the last event.
-            prevTouchPos = (Vector2)Camera.main.ScreenToWorldPoint(eventData.position);
+            prevTouchPos = Camera.main.ScreenToWorldPoint(eventData.position);
         }
 
         #endregion
