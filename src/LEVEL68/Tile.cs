@@ -85,7 +85,7 @@ namespace LEVEL68
                 // Starts the tile at 0, 1, 2 or 3 quarter turns. The flags are rotated the same
                 // number of times to match the starting angle.
                 int rand = Random.Range(0, 4);
-                currentAngle = (float)(rand * 90.0f);
+                currentAngle = rand * 90.0f;
                 Quaternion rotation = Quaternion.Euler(0, 0, currentAngle);
                 innerGroup.localRotation = rotation;
 
