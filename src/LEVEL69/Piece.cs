@@ -80,7 +80,7 @@ namespace LEVEL69
 
         public void OnPointerDown(PointerEventData eventData)
         {
-            prevTouchPos = (Vector2)Camera.main.ScreenToWorldPoint(eventData.position);
+            prevTouchPos = Camera.main.ScreenToWorldPoint(eventData.position);
             BraviDex.AudioManager.Instance.PlaySound(BraviDex.AudioManager.Instance.clickClip);
         }
 
@@ -105,7 +105,7 @@ namespace LEVEL69
             // Moves by the world-space distance since the previous drag event, in both x and y.
             Vector2 offsetPos = ((Vector2)Camera.main.ScreenToWorldPoint(eventData.position) - prevTouchPos);
             UpdatePos(offsetPos);
-            prevTouchPos = (Vector2)Camera.main.ScreenToWorldPoint(eventData.position);
+            prevTouchPos = Camera.main.ScreenToWorldPoint(eventData.position);
         }
 
         #endregion

@@ -5,7 +5,7 @@ namespace LEVEL69
 {
     /// <summary>
     /// Level 69 hub: initializes letters and pieces, counts snapped letters and drives the heart
-    /// finish. Letter and Piece behaviour is not shown here.
+    /// finish.
     /// </summary>
     public class SolveData : MonoBehaviour
     {
