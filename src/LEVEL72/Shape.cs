@@ -41,8 +41,8 @@ namespace LEVEL72
 
             if (rect != null)
             {
-                Vector3 resizefactor = new Vector3(offset.x, offset.y, 0);
-                rect.position += resizefactor;
+                Vector3 offsetPos = new Vector3(offset.x, offset.y, 0);
+                rect.position += offsetPos;
             }
         }
 
