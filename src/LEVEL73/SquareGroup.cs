@@ -52,10 +52,10 @@ namespace LEVEL73
 			if( GetSelectedSquareCount() != clearSlots.Length ) { return false; }
 
 			foreach( Vector2 s in clearSlots ) {
-				Square temp = GetSquarebySlot( s );
+				Square square = GetSquarebySlot( s );
 				// A target slot with no square makes the pattern impossible to clear.
-				if( temp == null ) { return false; }
-				if( !temp.IsSelected ) { return false; }
+				if( square == null ) { return false; }
+				if( !square.IsSelected ) { return false; }
 			}
 			return true;
 		}
