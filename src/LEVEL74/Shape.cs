@@ -13,7 +13,7 @@ namespace LEVEL74
 
 		ShapeGroup shapeGroup;
 		RectTransform rect;
-		Image[] image;
+		Image[] imageList;
 		Rigidbody2D baseRigid;
 
 		Vector2 prevTouchPos;
@@ -21,7 +21,7 @@ namespace LEVEL74
 		public void Initialize(ShapeGroup group) {
 			this.shapeGroup = group;
 			this.rect = GetComponent<RectTransform>();
-			this.image = GetComponentsInChildren<Image>();
+			this.imageList = GetComponentsInChildren<Image>();
 			this.baseRigid = GetComponent<Rigidbody2D>();
 		}
 
@@ -33,8 +33,8 @@ namespace LEVEL74
 		}
 
 		public void ClearEvent() {
-			foreach( var i in image ) {
-				i.color = ColorController.Instance.COLOR_GREEN;
+			foreach( var img in imageList ) {
+				img.color = ColorController.Instance.COLOR_GREEN;
 			}
 		}
 
