@@ -26,12 +26,12 @@ namespace LEVEL76
         {
             if(rect != null){
                 // A zero-direction ray only tests colliders that contain the slot's pivot point.
-                RaycastHit2D[] hit = Physics2D.RaycastAll(rect.position, Vector2.zero);
+                RaycastHit2D[] hits = Physics2D.RaycastAll(rect.position, Vector2.zero);
 
-                foreach(RaycastHit2D obj in hit){
+                foreach(RaycastHit2D hit in hits){
                     // Matches by object name, so the snap collider must be named exactly
                     // "SnapPoint".
-                    if(obj.collider.name.Equals("SnapPoint")){
+                    if(hit.collider.name.Equals("SnapPoint")){
                         return true;
                     }
                 }

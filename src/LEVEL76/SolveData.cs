@@ -29,8 +29,8 @@ namespace LEVEL76
             if(blind != null){
                 blind.Initialize(this);
             }
-            foreach(Pattern num in patternList){
-                num.Initialize(this);
+            foreach(Pattern pattern in patternList){
+                pattern.Initialize(this);
             }
         }
 
