@@ -22,10 +22,10 @@ namespace LEVEL77
         public bool IsSnapToSnapPoint()
         {
             if(rect != null){
-                RaycastHit2D[] hit = Physics2D.RaycastAll(rect.position, Vector2.zero);
+                RaycastHit2D[] hits = Physics2D.RaycastAll(rect.position, Vector2.zero);
 
-                foreach(RaycastHit2D obj in hit){
-                    if(obj.collider.name.Equals("SnapPoint")){
+                foreach(RaycastHit2D hit in hits){
+                    if(hit.collider.name.Equals("SnapPoint")){
                         return true;
                     }
                 }

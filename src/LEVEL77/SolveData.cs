@@ -26,8 +26,8 @@ namespace LEVEL77
             if(blind != null){
                 blind.Initialize(this);
             }
-            foreach(Pattern num in patternList){
-                num.Initialize(this);
+            foreach(Pattern pattern in patternList){
+                pattern.Initialize(this);
             }
         }
 
@@ -48,9 +48,9 @@ namespace LEVEL77
             if(swapText1 != null){
                 // Hides all Text components under swapText1, including its own, then turns only
                 // that one back on.
-                Text[] v = swapText1.GetComponentsInChildren<Text>();
-                foreach(Text val in v){
-                    val.enabled = false;
+                Text[] texts = swapText1.GetComponentsInChildren<Text>();
+                foreach(Text text in texts){
+                    text.enabled = false;
                 }
                 swapText1.color = ColorController.Instance.COLOR_WHITE;
                 swapText1.enabled = true;
