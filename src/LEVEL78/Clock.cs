@@ -29,11 +29,11 @@ namespace LEVEL78
             imageList = GetComponentsInChildren<Image>();
         }
 
-        public void UpdatePos(Vector2 pos)
+        public void UpdatePos(Vector2 offset)
         {
             if(rect != null){
-                Vector3 offset = new Vector3(pos.x, pos.y, 0);
-                rect.position += offset;
+                Vector3 moveOffset = new Vector3(offset.x, offset.y, 0);
+                rect.position += moveOffset;
             }
         }
 
@@ -65,15 +65,15 @@ namespace LEVEL78
             }
 
             // Tests only the colliders that contain the piece's pivot.
-            RaycastHit2D[] hit = Physics2D.RaycastAll(rect.position, Vector2.zero);
+            RaycastHit2D[] hits = Physics2D.RaycastAll(rect.position, Vector2.zero);
 
-            foreach(RaycastHit2D obj in hit){
+            foreach(RaycastHit2D hit in hits){
                 // Bases must be named exactly "ClockBase" and carry the component, or they are
                 // skipped.
-                if(!obj.collider.name.Equals("ClockBase")){
+                if(!hit.collider.name.Equals("ClockBase")){
                     continue;
                 }
-                ClockBase clkBase = obj.collider.GetComponent<ClockBase>();
+                ClockBase clkBase = hit.collider.GetComponent<ClockBase>();
                 if(clkBase == null){
                     continue;
                 }

@@ -11,14 +11,14 @@ namespace LEVEL78
     {
         private SolveData solveData;
         private RectTransform rect;
-        private ClockBase[] clockBase;
+        private ClockBase[] clockBaseList;
 
         public void Initialize(SolveData solve)
         {
             solveData = solve;
             rect = GetComponent<RectTransform>();
-            clockBase = GetComponentsInChildren<ClockBase>();
-            foreach(ClockBase clkBase in clockBase){
+            clockBaseList = GetComponentsInChildren<ClockBase>();
+            foreach(ClockBase clkBase in clockBaseList){
                 clkBase.Initialize(this);
             }
         }
@@ -34,7 +34,7 @@ namespace LEVEL78
 
         private bool IsClear()
         {
-            foreach(ClockBase clk in clockBase){
+            foreach(ClockBase clk in clockBaseList){
                 if(!clk.IsSameClock()){
                     return false;
                 }
@@ -44,7 +44,7 @@ namespace LEVEL78
 
         public void ClearEvent()
         {
-            foreach(ClockBase clk in clockBase){
+            foreach(ClockBase clk in clockBaseList){
                 clk.ClearEvent();
             }
 
