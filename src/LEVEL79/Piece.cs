@@ -31,14 +31,14 @@ namespace LEVEL79
             }
         }
 
-        public void UpdatePos(Vector2 pos)
+        public void UpdatePos(Vector2 offset)
         {
             if(rect != null)
             {
-                Vector3 inputPos = new Vector3(pos.x, pos.y, 0f);
+                Vector3 moveOffset = new Vector3(offset.x, offset.y, 0f);
                 // The offset is added, not assigned, so the piece keeps where it was grabbed and
                 // does not jump to the finger.
-                rect.position += inputPos;
+                rect.position += moveOffset;
             }
         }
 
