@@ -52,9 +52,9 @@ namespace LEVEL80
                 currentAngle += 90f;
 
                 isRotating = true;
-                Quaternion degree = Quaternion.Euler(0f, 0f, currentAngle);
+                Quaternion rotation = Quaternion.Euler(0f, 0f, currentAngle);
                 innerGroup.DOKill();
-                innerGroup.DOLocalRotateQuaternion(degree, 0.2f).OnComplete(UpdateRotateDone);
+                innerGroup.DOLocalRotateQuaternion(rotation, 0.2f).OnComplete(UpdateRotateDone);
 
                 // The flags change at once on click, while the picture is still turning.
                 UpdateRotateMarker();
@@ -83,8 +83,8 @@ namespace LEVEL80
                 // Each tile starts at a random quarter turn, which may be already solved.
                 int rand = Random.Range(0, 4); //0, 90, 180, 270
                 currentAngle = rand * 90f;
-                Quaternion degree = Quaternion.Euler(0f, 0f, currentAngle);
-                innerGroup.localRotation = degree;
+                Quaternion rotation = Quaternion.Euler(0f, 0f, currentAngle);
+                innerGroup.localRotation = rotation;
 
                 if(rand > 0)
                 {
