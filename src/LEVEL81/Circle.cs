@@ -57,7 +57,7 @@ namespace LEVEL81
             }
 
             // Only shape 2 gets its pivot lowered to 0.45 on y.
-            if ((bool)numberShape && Number == 2)
+            if (numberShape && Number == 2)
             {
                 RectTransform shapeRect = numberShape.GetComponent<RectTransform>();
                 shapeRect.pivot = new Vector2(shapeRect.pivot.x, 0.45f);
@@ -123,7 +123,7 @@ namespace LEVEL81
         /// </summary>
         public void UpdateLine(Circle target)
         {
-            if ((bool)line && (bool)rect)
+            if (line && rect)
             {
                 Vector3 dir = target.GetPosition() - GetPosition();
                 float angle = Mathf.Atan2(dir.y, dir.x) * Mathf.Rad2Deg;

@@ -90,7 +90,7 @@ namespace LEVEL81
             RaycastHit2D hit = Physics2D.Raycast(pos, Vector2.zero);
 
             // Only colliders whose GameObject is named exactly "Circle" count as hits.
-            if ((bool)hit.collider && hit.collider.name.Equals("Circle"))
+            if (hit.collider && hit.collider.name.Equals("Circle"))
             {
                 Circle circle = hit.collider.GetComponent<Circle>();
                 return circle;
@@ -109,7 +109,7 @@ namespace LEVEL81
             if (selectCircles.Count > 0)
             {
                 Circle lastCircle = selectCircles.Last();
-                if ((bool)lastCircle && lastCircle.Equals(circle))
+                if (lastCircle && lastCircle.Equals(circle))
                 {
                     return;
                 }
