@@ -287,17 +287,17 @@ namespace LEVEL81
         /// </summary>
         private bool IsClearLevel()
         {
-            int count = 0;
+            int hiddenCount = 0;
 
             foreach (Circle circle in circleList)
             {
                 if (circle.Number < 1)
                 {
-                    count++;
+                    hiddenCount++;
                 }
             }
 
-            int circleCount = circleList.Length - count;
+            int circleCount = circleList.Length - hiddenCount;
 
             if (selectCircles.Count == circleCount)
             {
