@@ -14,7 +14,7 @@ namespace LEVEL20
         /// <summary>
         /// 30 degrees per hour mark.
         /// </summary>
-        private float hourPerDegrees = 360 / 12f;
+        private float degreesPerHour = 360 / 12f;
 
         public int Hour
         {
@@ -58,7 +58,7 @@ namespace LEVEL20
 
         private void UpdateCurrentHour(float angle)
         {
-            this.currentHour = (int)Math.Truncate((angle / this.hourPerDegrees));
+            this.currentHour = (int)Math.Truncate((angle / this.degreesPerHour));
 
             // Angles under 30 degrees truncate to 0, which is shown as 12 o'clock.
             if (this.currentHour < 1)

@@ -23,7 +23,7 @@ namespace LEVEL20
         /// <summary>
         /// Integer division: 360 / 60 gives 6 degrees per minute.
         /// </summary>
-        private float minutePerDegrees = 360 / 60;
+        private float degreesPerMinute = 360 / 60;
 
         public int Minute
         {
@@ -68,7 +68,7 @@ namespace LEVEL20
         private void UpdateCurrentMinute(float angle)
         {
             // Truncation makes each minute cover 6 degrees, e.g. 33 degrees reads as minute 5.
-            this.currentMinute = (int)Math.Truncate((angle / this.minutePerDegrees));
+            this.currentMinute = (int)Math.Truncate((angle / this.degreesPerMinute));
 
             // Truncation never goes below 0, so this branch leaves the value at 0.
             if (this.currentMinute < 1)
