@@ -50,7 +50,7 @@ namespace LEVEL35
         {
             // Stored in world space so each drag step can move the box by the world-space finger
             // delta.
-            prevTouchPos = (Vector2)Camera.main.ScreenToWorldPoint(eventData.position);
+            prevTouchPos = Camera.main.ScreenToWorldPoint(eventData.position);
             AudioManager.Instance.PlaySound(AudioManager.Instance.clickClip);
         }
 
@@ -82,7 +82,7 @@ namespace LEVEL35
                 rect.position += new Vector3(offset.x, offset.y, 0);
             }
             // Updated even when rect is null so the next delta never spans several frames.
-            prevTouchPos = (Vector2)Camera.main.ScreenToWorldPoint(eventData.position);
+            prevTouchPos = Camera.main.ScreenToWorldPoint(eventData.position);
         }
     }
 }

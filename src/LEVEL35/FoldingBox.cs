@@ -214,7 +214,7 @@ namespace LEVEL35
         public void PointerDown(PointerEventData eventData)
         {
             IsSelected = true;
-            prevTouchPos = (Vector2)Camera.main.ScreenToWorldPoint(eventData.position);
+            prevTouchPos = Camera.main.ScreenToWorldPoint(eventData.position);
 
             if (IsReadyForFolding())
                 AudioManager.Instance.PlaySound(AudioManager.Instance.clickClip);
@@ -236,7 +236,7 @@ namespace LEVEL35
             // prevTouchPos is refreshed before the permission checks, so a refused step is not
             // applied later by the next allowed one.
             Vector2 offset = (Vector2)Camera.main.ScreenToWorldPoint(eventData.position) - prevTouchPos;
-            prevTouchPos = (Vector2)Camera.main.ScreenToWorldPoint(eventData.position);
+            prevTouchPos = Camera.main.ScreenToWorldPoint(eventData.position);
 
             if (!IsReady)
                 return;
