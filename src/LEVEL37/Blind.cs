@@ -40,7 +40,7 @@ namespace LEVEL37
         {
             if(rect != null)
             {
-                DG.Tweening.ShortcutExtensions.DOKill(rect);
+                rect.DOKill();
 
                 Vector3 translate = new Vector3(0, offset * 1.25f, 0);
                 rect.position += translate;
