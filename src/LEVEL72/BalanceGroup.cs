@@ -26,7 +26,7 @@ namespace LEVEL72
                 Quaternion lPos = Quaternion.Euler(0, 0, 10);
                 Quaternion rPos = Quaternion.Euler(0, 0, -10);
 
-                Sequence seq = DOTween.Sequence()
+                DOTween.Sequence()
                     .Append(rect.DORotateQuaternion(lPos, 1f).SetEase(Ease.InQuad))
                     .Append(rect.DORotateQuaternion(rPos, 1.5f).SetEase(Ease.InQuad))
                     .Append(rect.DORotateQuaternion(prevRotation, 1f).SetEase(Ease.InQuad).OnComplete(ClearEventDone));
